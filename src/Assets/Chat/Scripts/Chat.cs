@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class Chat : MonoBehaviour
+{
+    void Start()
+    {
+      
+    }
+    void Update()
+    {
+       
+    }
+}

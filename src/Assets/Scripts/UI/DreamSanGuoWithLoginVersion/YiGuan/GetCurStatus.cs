@@ -1,0 +1,46 @@
+using UnityEngine;
+using Newtonsoft.Json.Linq;
+
+namespace YiGuan{
+	public class GetCurStatus : NetDataAnalysisBase {
+        NormalGroupForHos recvScript;
+        public GetCurStatus(NormalGroupForHos script){
+            recvScript = script;
+        }
+        public int needLevel{ get; set; }
+
+        public int needCoin{ get; set; }
+
+        public int curLevel{ get; set; }
+
+        public int curCoin{ get; set; }
+
+        public int curHospitalLevel{ get; set; }
+
+        public int getSol{ get; set; }
+
+        public int ismaxlevel{ get; set; }
+
+        public override string url {
+            get {
+                return NetDataAnalysisBase.urlbase + "/sanguo/hospital";
+            }
+        }
+
+        public override string[] allparams {
+            get {
+                return new string[]{"cmd=main"};
+            }
+        }
+
+		public override bool Analysis (NetIO nio)
+		{
+			nio.ReadJsonValue (this);
+            if(recvScript != null)
+            {
+                recvScript.RecvNetHospital_GetCurStatus(this);
+            }
+			return true;
+		}
+	}
+}

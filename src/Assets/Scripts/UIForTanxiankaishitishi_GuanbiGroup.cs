@@ -1,0 +1,63 @@
+using UnityEngine;
+
+public class UIForTanxiankaishitishi_GuanbiGroup : CLUIGroup
+{
+    public UIForTanxiankaishitishi_GuanbiGroup()
+    {
+    }
+
+    protected override string sprites()
+    {
+        return @"
+				
+		guanbi,				guanbi,				Button;
+		tishiYes,			tishiYes,			Button;
+		tishiNO,			tishiNO,			Button
+		tishixinxi_Label,	tishixinxi_Label,	Label;
+		
+		";
+    }
+
+    protected override string resources()
+    {
+        return @"
+					
+		";
+    }
+
+    public override void Initialize()
+    {
+        base.Initialize();
+
+        InitButton();
+    }
+
+    private void InitButton()
+    {
+        GetSprite<UIButton>("guanbi").scriptWithMethodToInvoke = this;
+        GetSprite<UIButton>("guanbi").methodToInvoke = "Onguanbi";
+        GetSprite<UIButton>("tishiYes").scriptWithMethodToInvoke = this;
+        GetSprite<UIButton>("tishiYes").methodToInvoke = "OntishiYes";
+        GetSprite<UIButton>("tishiNO").scriptWithMethodToInvoke = this;
+        GetSprite<UIButton>("tishiNO").methodToInvoke = "OntishiNO";
+    }
+
+    private void Onguanbi()
+    {
+        AudioManager_SoundEffect._audioManager_SoundEffect.OnPlay("Button_click");
+        Object.Destroy(this.gameObject);
+    }
+
+    private void OntishiNO()
+    {
+        AudioManager_SoundEffect._audioManager_SoundEffect.OnPlay("Button_click");
+        Object.Destroy(this.gameObject);
+    }
+
+    private void OntishiYes()
+    {
+        AudioManager_SoundEffect._audioManager_SoundEffect.OnPlay("Button_click");
+        ((UIForTanxian)uiParent).Querenguanbi();
+        Object.Destroy(this.gameObject);
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using Newtonsoft.Json.Linq;
+using Encounter;
+
+public class Sprite_CAV : Sprite_Solider
+{
+    protected override void Awake()
+    {
+        base.Awake();
+    }
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+using Newtonsoft.Json.Linq;
+using Mogo.FSM;
+
+
+public class VilItemForVil : CLUIItem {
+	#region Methods
+	public VilItemForVil() {}
+	protected override string sprites()
+	{
+		return @"
+		Normal,		Normal,		Group;
+		XunLian,	XunLian,	Group;
+		";
+	}
+
+	protected override string resources()
+	{
+		return string.Empty;
+	}
+
+	public override void Initialize()
+	{
+		base.Initialize();
+		InitGroup();
+	}
+
+	void InitGroup()
+	{
+		GetSprite<CLUIGroup>("Normal").SetParent(this);
+		GetSprite<CLUIGroup>("Normal").Initialize();
+		GetSprite<NormalGroupForVil>("Normal").SendMsg();
+		GetSprite<CLUIGroup>("XunLian").SetParent(this);
+		GetSprite<CLUIGroup>("XunLian").Initialize();
+		
+	}
+
+
+	#endregion
+}

@@ -1,0 +1,75 @@
+using UnityEngine;
+using NetUtility;
+using DataAnalysis;
+
+namespace NetJingJiChang
+{
+	public class GetPageScroll : NetDataAnalysisBase
+	{
+		UIForJingjichangZhanbao recvScript = null;
+		
+		public GetPageScroll(UIForJingjichangZhanbao script, int _PageNo, int _PageSize)
+		{
+			recvScript = script;
+			_pageNo = _PageNo;
+			_pageSize = _PageSize;
+			logList = new logList[1]{new logList()};
+		}
+		public int pageNo
+		{
+			get;
+			set;
+		}
+		public int pageSize
+		{
+			get;
+			set;
+		}
+		public logList[] logList
+		{
+			get;
+			set;
+		}
+		public int totalPage
+		{
+			get;
+			set;
+		}
+		public int flag
+		{
+			get;
+			set;
+		}
+		public int _pageNo;
+		public int _pageSize;
+		public override string url
+		{
+			get
+			{
+				return urlbase + "/sanguo/arena";
+			}
+		}
+		
+		public override string[] allparams
+		{
+			get
+			{
+				return new string[3]{"cmd=pageScroll", "pageNo=" + _pageNo.ToString(),
+					"pageSize=" + _pageSize.ToString()};
+			}
+		}
+		
+		public override bool Analysis(NetIO nio)
+		{
+			nio.ReadJsonValue(this);
+			
+			AnalysisCheck();
+			
+			if (recvScript != null)
+			{
+				recvScript.RecvNetJingJiChang_GetPageScroll(this);
+			}
+			return true;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace Encounter
+{
+	public enum EncouterType
+	{
+		ChuZheng=0
+	}
+}

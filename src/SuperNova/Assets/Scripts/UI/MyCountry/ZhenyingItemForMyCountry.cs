@@ -1,0 +1,21 @@
+using UnityEngine;
+
+using MyCountry;
+using UserManager;
+using NetMainRecource;
+
+public class ZhenyingItemForMyCountry : CLUIItem
+{
+    protected override string sprites()
+    {
+        return @"
+		hu,		hu,		Group;
+		long,	long,	Group;
+		";
+    }
+
+    protected override string resources()
+    {
+        return @"";
+    }
+}

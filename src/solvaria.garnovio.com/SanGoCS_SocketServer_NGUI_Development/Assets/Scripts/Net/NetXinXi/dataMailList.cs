@@ -1,0 +1,20 @@
+using UnityEngine;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace NetXinXi
+{
+	public class dataMailList{
+		public dataMailList(){
+			title = string.Empty;
+			name = string.Empty;
+		}
+		public bool status {get;set;}
+		public int id {get;set;}
+		public int sender_id {get;set;}
+		public string title {get;set;}
+		public float send_time {get;set;}
+		public int user_id {get;set;}
+		public string name {get;set;}
+	}
+}
