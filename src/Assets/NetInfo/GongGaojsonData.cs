@@ -1,8 +1,4 @@
 using UnityEngine;
-using LitJson;
-using NetService;
-using ProtoBuf;
-using CombatPipeline;
 using Encounter;
 
 namespace NetGongGao

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Engine;
 
 public class UIForTanxian : CLUIPanel1
 {

@@ -68,6 +68,11 @@ public abstract class CLUIBase : MonoBehaviour {
 	{
 		return (T)spritesTable[key_of_sprite];
 	}
+
+	public Component GetSprite( string key_of_sprite )
+	{
+		return (Component)spritesTable[key_of_sprite];
+	}
 	
 	
 	/// wrape function

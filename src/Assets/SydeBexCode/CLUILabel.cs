@@ -18,6 +18,7 @@ public class CLUILabel : SpriteText {
 		ChunLv,
 		ShiLv,
 		ShenHong,
+		Hui,
 	}
 	public Enum_NormalColor normalColor;
 	
@@ -36,6 +37,7 @@ public class CLUILabel : SpriteText {
 	public readonly Color ChunLv = new Color(0, 1, 0, 1);
 	public readonly Color ShiLv = new Color(0, 0.7529f, 0, 1);
 	public readonly Color ShenHong = new Color(0.6431f, 0, 0, 1);
+	public readonly Color HuiSe = new Color(0.5f, 0.5f, 0.5f, 1);
 	
 	
 	
@@ -141,6 +143,9 @@ public class CLUILabel : SpriteText {
 			break;
 			case Enum_NormalColor.ShenHong:
 			SetColor( this.ShenHong);
+			break;
+			case Enum_NormalColor.Hui:
+			SetColor( this.HuiSe);
 			break;
 			
 		default:

@@ -98,7 +98,7 @@ public class UIForChengQiang : CLUIPanel1
                 else
                 {
                     GetSprite<UIButton>("dengjipanding").SetControlState(UIButton.CONTROL_STATE.DISABLED);
-                    GetSprite<SpriteText>("Label_dengji_val").NormalColor = CLUILabel.Enum_NormalColor.Hong;
+                    GetSprite<CLUILabel>("Label_dengji_val").NormalColor = CLUILabel.Enum_NormalColor.Hong;
                 }
 
                 if (GamePlayer.Instance.users.coin_num >= netAnalysis.needCoin)
@@ -108,7 +108,7 @@ public class UIForChengQiang : CLUIPanel1
                 else
                 {
                     GetSprite<UIButton>("tongbipanding").SetControlState(UIButton.CONTROL_STATE.DISABLED);
-                    GetSprite<SpriteText>("Label_tongbi_val").NormalColor = CLUILabel.Enum_NormalColor.Hong;
+                    GetSprite<CLUILabel>("Label_tongbi_val").NormalColor = CLUILabel.Enum_NormalColor.Hong;
                 }
 
                 if (netAnalysis.status == 0 || netAnalysis.status == 2)

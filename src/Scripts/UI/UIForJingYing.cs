@@ -1,8 +1,5 @@
 using UnityEngine;
 using ChuZheng;
-using Engine;
-using Module.Log;
-using JSONClass;
 
 public class UIForJingYing : CLUIPanel1 ,IDianJiangTaiChangedListener
 {
@@ -63,74 +60,74 @@ public class UIForJingYing : CLUIPanel1 ,IDianJiangTaiChangedListener
         Data_General[] MyCurGeneralList = GamePlayer.Instance.DianJiangTaiGeneralList;
         for(int i = 0; i < MyCurGeneralList.Length; i++)
         {
-            GetSprite<Engine.SpriteText>("Label_zhenfa" + (i + 1)).Text = MyCurGeneralList[i].lineupName;
-            GUIUtils.SetButtonTexture(GetSprite<Engine.UIButton>("touxiang" + (i + 1)), MyCurGeneralList[i].head);
-            GetSprite<Engine.SpriteText>("Label_zhenfa" + (i + 1)).Color = new Color(0.8784314f, 0.75686276f, 0.54901963f, 1);
-            GetSprite<Engine.UIButton>("touxiang" + (i + 1)).transform.localScale = Vector3.one;
-            GetSprite<Engine.SpriteText>("Label_zhenfa" + (i + 1)).transform.localScale = Vector3.one;
+            GetSprite<SpriteText>("Label_zhenfa" + (i + 1)).Text = MyCurGeneralList[i].lineupName;
+            GUIUtils.SetButtonTexture(GetSprite<UIButton>("touxiang" + (i + 1)), MyCurGeneralList[i].head);
+            GetSprite<SpriteText>("Label_zhenfa" + (i + 1)).Color = new Color(0.8784314f, 0.75686276f, 0.54901963f, 1);
+            GetSprite<UIButton>("touxiang" + (i + 1)).transform.localScale = Vector3.one;
+            GetSprite<SpriteText>("Label_zhenfa" + (i + 1)).transform.localScale = Vector3.one;
         }
     }
 
     void InitLabel()
     {
-        GetSprite<Engine.SpriteText>("Label_dengji_val").Text = info.level.ToString();
-        GetSprite<Engine.SpriteText>("Label_jingyan_val").Text = info.exp.ToString();
-        GetSprite<Engine.SpriteText>("Label_mingzi").Text = info.title;
-        GetSprite<Engine.SpriteText>("Label_wujiang").Text = info.name;
-        GetSprite<Engine.SpriteText>("Label_cishu").Text = "剩余" + info.heroLeft + "次";
-        GetSprite<Engine.SpriteText>("Label_diaoluo").Text = info.item[0].name + "*" + info.item[0].count;
+        GetSprite<SpriteText>("Label_dengji_val").Text = info.level.ToString();
+        GetSprite<SpriteText>("Label_jingyan_val").Text = info.exp.ToString();
+        GetSprite<SpriteText>("Label_mingzi").Text = info.title;
+        GetSprite<SpriteText>("Label_wujiang").Text = info.name;
+        GetSprite<SpriteText>("Label_cishu").Text = "剩余" + info.heroLeft + "次";
+        GetSprite<SpriteText>("Label_diaoluo").Text = info.item[0].name + "*" + info.item[0].count;
         switch (info.item[0].quality)
         {
             case 2:
-                GetSprite<Engine.SpriteText>("Label_diaoluo").NormalColor = Engine.CLUILabel.Enum_NormalColor.Green;
+                GetSprite<CLUILabel>("Label_diaoluo").NormalColor = CLUILabel.Enum_NormalColor.Green;
                 break;
             case 3:
-                GetSprite<Engine.SpriteText>("Label_diaoluo").NormalColor = Engine.CLUILabel.Enum_NormalColor.Lan;
+                GetSprite<CLUILabel>("Label_diaoluo").NormalColor = CLUILabel.Enum_NormalColor.Lan;
                 break;
             case 4:
-                GetSprite<Engine.SpriteText>("Label_diaoluo").NormalColor = Engine.CLUILabel.Enum_NormalColor.Zi;
+                GetSprite<CLUILabel>("Label_diaoluo").NormalColor = CLUILabel.Enum_NormalColor.Zi;
                 break;
             case 5:
-                GetSprite<Engine.SpriteText>("Label_diaoluo").NormalColor = Engine.CLUILabel.Enum_NormalColor.Cheng;
+                GetSprite<CLUILabel>("Label_diaoluo").NormalColor = CLUILabel.Enum_NormalColor.Cheng;
                 break;
             case 6:
-                GetSprite<Engine.SpriteText>("Label_diaoluo").NormalColor = Engine.CLUILabel.Enum_NormalColor.Hong;
+                GetSprite<CLUILabel>("Label_diaoluo").NormalColor = CLUILabel.Enum_NormalColor.Hong;
                 break;
         }
     }
 
 	void InitButton()
 	{
-		GetSprite<Engine.UIButton>("guanbi").scriptWithMethodToInvoke = this;
-		GetSprite<Engine.UIButton>("guanbi").methodToInvoke = "OnGuanBi";
-        GetSprite<Engine.UIButton>("chuzheng").scriptWithMethodToInvoke = this;
-        GetSprite<Engine.UIButton>("chuzheng").methodToInvoke = "OnChuZheng";
-        GetSprite<Engine.UIButton>("zengjia").scriptWithMethodToInvoke = this;
-        GetSprite<Engine.UIButton>("zengjia").methodToInvoke = "OnAskZengJia";
-        GetSprite<Engine.UIButton>("juntuan").scriptWithMethodToInvoke = this;
-        GetSprite<Engine.UIButton>("juntuan").methodToInvoke = "OnJunTuan";
-        GUIUtils.SetButtonTexture(GetSprite<Engine.UIButton>("tubiao"), info.pic);
+		GetSprite<UIButton>("guanbi").scriptWithMethodToInvoke = this;
+		GetSprite<UIButton>("guanbi").methodToInvoke = "OnGuanBi";
+        GetSprite<UIButton>("chuzheng").scriptWithMethodToInvoke = this;
+        GetSprite<UIButton>("chuzheng").methodToInvoke = "OnChuZheng";
+        GetSprite<UIButton>("zengjia").scriptWithMethodToInvoke = this;
+        GetSprite<UIButton>("zengjia").methodToInvoke = "OnAskZengJia";
+        GetSprite<UIButton>("juntuan").scriptWithMethodToInvoke = this;
+        GetSprite<UIButton>("juntuan").methodToInvoke = "OnJunTuan";
+        GUIUtils.SetButtonTexture(GetSprite<UIButton>("tubiao"), info.pic);
 		for (int i = 0; i < info.groupNum; i ++) {
 			if(info.groupList[i].lineup != null)
 			{
-				GetSprite<Engine.SpriteText>("Label_zhenfa" + (i + 1)).Text = info.groupList[i].lineup;
-				GUIUtils.SetButtonTexture (GetSprite<Engine.UIButton>("touxiang"+(i+1)), info.groupList[i].pic);
+				GetSprite<SpriteText>("Label_zhenfa" + (i + 1)).Text = info.groupList[i].lineup;
+				GUIUtils.SetButtonTexture (GetSprite<UIButton>("touxiang"+(i+1)), info.groupList[i].pic);
 				switch (info.groupList[i].lineup) {
 				case "步兵阵":
-					GetSprite<Engine.SpriteText>("Label_zhenfa" + (i + 1)).Color = new Color(0.8784314f, 0.75686276f, 0.54901963f, 1);
+					GetSprite<SpriteText>("Label_zhenfa" + (i + 1)).Color = new Color(0.8784314f, 0.75686276f, 0.54901963f, 1);
 					break;
 				case "弓兵阵":
-					GetSprite<Engine.SpriteText>("Label_zhenfa" + (i + 1)).Color = new Color(1, 0.68235296f, 0, 1f);
+					GetSprite<SpriteText>("Label_zhenfa" + (i + 1)).Color = new Color(1, 0.68235296f, 0, 1f);
 					break;
 				case "骑兵阵":
-					GetSprite<Engine.SpriteText>("Label_zhenfa" + (i + 1)).Color = new Color(0.972549f, 0.011764706f, 0.08627451f, 1);
+					GetSprite<SpriteText>("Label_zhenfa" + (i + 1)).Color = new Color(0.972549f, 0.011764706f, 0.08627451f, 1);
 					break;
 				default:
-					GetSprite<Engine.SpriteText>("Label_zhenfa" + (i + 1)).Color = new Color(0.05882353f, 0.67058825f, 0.9882353f, 1);
+					GetSprite<SpriteText>("Label_zhenfa" + (i + 1)).Color = new Color(0.05882353f, 0.67058825f, 0.9882353f, 1);
 					break;
 				}
-                GetSprite<Engine.UIButton>("touxiang" + (i + 1)).transform.localScale = Vector3.one;
-                GetSprite<Engine.SpriteText>("Label_zhenfa" + (i + 1)).transform.localScale = Vector3.one;
+                GetSprite<UIButton>("touxiang" + (i + 1)).transform.localScale = Vector3.one;
+                GetSprite<SpriteText>("Label_zhenfa" + (i + 1)).transform.localScale = Vector3.one;
             }
 		}
 	}
@@ -156,15 +153,15 @@ public class UIForJingYing : CLUIPanel1 ,IDianJiangTaiChangedListener
         {
             Load<UIForConfirm>("UIForConfirm");
             GetSprite<UIForConfirm>("UIForConfirm").Initialize();
-            GetSprite<UIForConfirm>("UIForConfirm").GetSprite<Engine.UIButton>("queding").scriptWithMethodToInvoke = this;
-            GetSprite<UIForConfirm>("UIForConfirm").GetSprite<Engine.UIButton>("queding").methodToInvoke = "OnZengJia";
+            GetSprite<UIForConfirm>("UIForConfirm").GetSprite<UIButton>("queding").scriptWithMethodToInvoke = this;
+            GetSprite<UIForConfirm>("UIForConfirm").GetSprite<UIButton>("queding").methodToInvoke = "OnZengJia";
 
-            GetSprite<UIForConfirm>("UIForConfirm").GetSprite<Engine.SpriteText>("Label_neirong").GetComponent<LabelGroupForDIYText>()
+            GetSprite<UIForConfirm>("UIForConfirm").GetSprite<SpriteText>("Label_neirong").GetComponent<LabelGroupForDIYText>()
                 .ShowTextString("您确定要花费,6#" + netAnalysis.needGold.ToString() + ",2#元宝购买一次挑战次数吗？,6", 32f);
         }
         else
         {
-            GMLog.CreatGMLog(netAnalysis.reason, Engine.CLUILabel.Enum_NormalColor.Huang, 0.2f);
+            GMLog.CreatGMLog(netAnalysis.reason, CLUILabel.Enum_NormalColor.Huang, 0.2f);
         }
     }
 
@@ -177,13 +174,13 @@ public class UIForJingYing : CLUIPanel1 ,IDianJiangTaiChangedListener
     {
         if (netAnalysis.flag == 1)
         {
-            GetSprite<Engine.SpriteText>("Label_cishu").Text = "剩余" + netAnalysis.heroTimes + "次";
+            GetSprite<SpriteText>("Label_cishu").Text = "剩余" + netAnalysis.heroTimes + "次";
             GamePlayer.Instance.users.gold_num = netAnalysis.curGold;
             GameObject.FindWithTag("UIMain").GetComponent<UIMainForMyCountry>().SetLabel();
         }
         else
         {
-            GMLog.CreatGMLog(netAnalysis.reason, Engine.CLUILabel.Enum_NormalColor.Huang, 0.2f);
+            GMLog.CreatGMLog(netAnalysis.reason, CLUILabel.Enum_NormalColor.Huang, 0.2f);
         }
         GameObject.Destroy(GetSprite<UIForConfirm>("UIForConfirm").gameObject);
     }

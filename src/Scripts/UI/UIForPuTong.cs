@@ -1,6 +1,5 @@
 using UnityEngine;
 using ChuZheng;
-using Engine;
 using System.Collections.Generic;
 
 public class UIForPuTong : CLUIPanel1
@@ -64,11 +63,11 @@ public class UIForPuTong : CLUIPanel1
 
 	void InitLabel()
 	{
-		GetSprite<Engine.SpriteText>("Label_dengji_val").Text = info.level.ToString();
-		GetSprite<Engine.SpriteText>("Label_jingyan_val").Text = info.exp.ToString();
-		GetSprite<Engine.SpriteText>("Label_mingcheng").Text = info.branchName;
-		GetSprite<Engine.SpriteText>("Label_jiangling").Text = info.name;
-		GetSprite<Engine.SpriteText>("Label_junling_val").Text = info.order.ToString();
+		GetSprite<SpriteText>("Label_dengji_val").Text = info.level.ToString();
+		GetSprite<SpriteText>("Label_jingyan_val").Text = info.exp.ToString();
+		GetSprite<SpriteText>("Label_mingcheng").Text = info.branchName;
+		GetSprite<SpriteText>("Label_jiangling").Text = info.name;
+		GetSprite<SpriteText>("Label_junling_val").Text = info.order.ToString();
 
         if (info.lineup != null)
         {
@@ -86,57 +85,57 @@ public class UIForPuTong : CLUIPanel1
                 switch (confIndex)
                 {
                     case 0:
-                        GetSprite<Engine.SpriteText>("Label_zhenfa_val").Color = new Color(0.8784314f, 0.75686276f, 0.54901963f, 1);
+                        GetSprite<SpriteText>("Label_zhenfa_val").Color = new Color(0.8784314f, 0.75686276f, 0.54901963f, 1);
                         break;
                     case 1:
-                        GetSprite<Engine.SpriteText>("Label_zhenfa_val").Color = new Color(1, 0.68235296f, 0, 1);
+                        GetSprite<SpriteText>("Label_zhenfa_val").Color = new Color(1, 0.68235296f, 0, 1);
                         break;
                     case 2:
-                        GetSprite<Engine.SpriteText>("Label_zhenfa_val").Color = new Color(0.972549f, 0.011764706f, 0.08627451f, 1);
+                        GetSprite<SpriteText>("Label_zhenfa_val").Color = new Color(0.972549f, 0.011764706f, 0.08627451f, 1);
                         break;
                     default:
-                        GetSprite<Engine.SpriteText>("Label_zhenfa_val").Color = new Color(0.05882353f, 0.67058825f, 0.9882353f, 1);
+                        GetSprite<SpriteText>("Label_zhenfa_val").Color = new Color(0.05882353f, 0.67058825f, 0.9882353f, 1);
                         break;
                 }
             }
             else
             {
-                GetSprite<Engine.SpriteText>("Label_zhenfa_val").Color = new Color(0.05882353f, 0.67058825f, 0.9882353f, 1);
+                GetSprite<SpriteText>("Label_zhenfa_val").Color = new Color(0.05882353f, 0.67058825f, 0.9882353f, 1);
             }
         }
         else
         {
-            GetSprite<Engine.SpriteText>("Label_zhenfa_val").Color = new Color(0.05882353f, 0.67058825f, 0.9882353f, 1);
+            GetSprite<SpriteText>("Label_zhenfa_val").Color = new Color(0.05882353f, 0.67058825f, 0.9882353f, 1);
         }
 
 		for (int i = 0; i < 4; i++) {
 			if (info.item.Length > i) {
 				switch (info.item [i].quality) {
 				case 2:
-					GetSprite<Engine.SpriteText> ("Label_jiangpinming_" + i).NormalColor = Engine.CLUILabel.Enum_NormalColor.Green;
+					GetSprite<CLUILabel> ("Label_jiangpinming_" + i).NormalColor = CLUILabel.Enum_NormalColor.Green;
 					break;
 				case 3:
-					GetSprite<Engine.SpriteText> ("Label_jiangpinming_" + i).NormalColor = Engine.CLUILabel.Enum_NormalColor.Lan;
+					GetSprite<CLUILabel> ("Label_jiangpinming_" + i).NormalColor = CLUILabel.Enum_NormalColor.Lan;
 					break;
 				case 4:
-					GetSprite<Engine.SpriteText> ("Label_jiangpinming_" + i).NormalColor = Engine.CLUILabel.Enum_NormalColor.Zi;
+					GetSprite<CLUILabel> ("Label_jiangpinming_" + i).NormalColor = CLUILabel.Enum_NormalColor.Zi;
 					break;
 				case 5:
-					GetSprite<Engine.SpriteText> ("Label_jiangpinming_" + i).NormalColor = Engine.CLUILabel.Enum_NormalColor.Cheng;
+					GetSprite<CLUILabel> ("Label_jiangpinming_" + i).NormalColor = CLUILabel.Enum_NormalColor.Cheng;
 					break;
 				case 6:
-					GetSprite<Engine.SpriteText> ("Label_jiangpinming_" + i).NormalColor = Engine.CLUILabel.Enum_NormalColor.Hong;
+					GetSprite<CLUILabel> ("Label_jiangpinming_" + i).NormalColor = CLUILabel.Enum_NormalColor.Hong;
 					break;
 				}
-				GetSprite<Engine.SpriteText> ("Label_jiangpinming_" + i).Text = info.item [i].name + " *" + info.item [i].count;
-				GUIUtils.SetButtonTexture (GetSprite<Engine.UIButton> ("jiangpin_" + i), info.item [i].pic);
-                GetSprite<Engine.UIButton>("jiangpin_" + i).transform.localScale = Vector3.one;
-                GetSprite<Engine.UIButton>("jiangpinkuang_" + i).transform.localScale = Vector3.one;
-                GetSprite<Engine.SpriteText>("Label_jiangpinming_" + i).transform.localScale = Vector3.one;
+				GetSprite<SpriteText> ("Label_jiangpinming_" + i).Text = info.item [i].name + " *" + info.item [i].count;
+				GUIUtils.SetButtonTexture (GetSprite<UIButton> ("jiangpin_" + i), info.item [i].pic);
+                GetSprite<UIButton>("jiangpin_" + i).transform.localScale = Vector3.one;
+                GetSprite<UIButton>("jiangpinkuang_" + i).transform.localScale = Vector3.one;
+                GetSprite<SpriteText>("Label_jiangpinming_" + i).transform.localScale = Vector3.one;
             }
 		}
 
-		GetSprite<Engine.SpriteText>("Label_zhenfa_val").Text = info.lineup;
+		GetSprite<SpriteText>("Label_zhenfa_val").Text = info.lineup;
 
         if (info.difficulty != null)
         {
@@ -153,29 +152,29 @@ public class UIForPuTong : CLUIPanel1
                 switch (confIndex)
                 {
                     case 0:
-                        GetSprite<Engine.SpriteText>("Label_nandu_val").Color = new Color(0.8784314f, 0.75686276f, 0.54901963f, 1);
+                        GetSprite<SpriteText>("Label_nandu_val").Color = new Color(0.8784314f, 0.75686276f, 0.54901963f, 1);
                         break;
                     case 1:
-                        GetSprite<Engine.SpriteText>("Label_nandu_val").Color = new Color(1, 0.16862746f, 0.9882353f, 1);
+                        GetSprite<SpriteText>("Label_nandu_val").Color = new Color(1, 0.16862746f, 0.9882353f, 1);
                         break;
                 }
             }
         }
 
-		GetSprite<Engine.SpriteText>("Label_nandu_val").Text = info.difficulty;
+		GetSprite<SpriteText>("Label_nandu_val").Text = info.difficulty;
 	}
 
 	void InitButton()
 	{
 		for (int i = 1; i <= info.star; i++) {
-			GetSprite<Engine.UIButton>("xing"+i).SetControlState(Engine.UIButton.CONTROL_STATE.DISABLED);
+			GetSprite<UIButton>("xing"+i).SetControlState(UIButton.CONTROL_STATE.DISABLED);
 		}
-		GUIUtils.SetButtonTexture (GetSprite<Engine.UIButton>("tubiao"), info.pic);
+		GUIUtils.SetButtonTexture (GetSprite<UIButton>("tubiao"), info.pic);
 
-		GetSprite<Engine.UIButton>("guanbi").scriptWithMethodToInvoke = this;
-		GetSprite<Engine.UIButton>("guanbi").methodToInvoke = "OnGuanBi";
-		GetSprite<Engine.UIButton>("jinru").scriptWithMethodToInvoke = this;
-		GetSprite<Engine.UIButton>("jinru").methodToInvoke = "OnJinRu";
+		GetSprite<UIButton>("guanbi").scriptWithMethodToInvoke = this;
+		GetSprite<UIButton>("guanbi").methodToInvoke = "OnGuanBi";
+		GetSprite<UIButton>("jinru").scriptWithMethodToInvoke = this;
+		GetSprite<UIButton>("jinru").methodToInvoke = "OnJinRu";
 	}
 
 	public void OnGuanBi()

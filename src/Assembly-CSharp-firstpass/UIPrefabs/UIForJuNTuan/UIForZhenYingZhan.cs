@@ -1,6 +1,4 @@
 using UnityEngine;
-using Welrovo.GameData;
-using Welrovo.Game;
 
 public class UIForZhenYingZhan : CLUIPanel1
 {

@@ -1,4 +1,3 @@
-using Welrovo.Util;
 using UnityEngine;
 public class UIForZhenyingLishiList : CLUIList
 {

@@ -32,7 +32,7 @@ public class UIForZhenyingzhanSanjiaGroup : CLUIGroup
         this.GetSprite<UIZhenyingItem>("ItemCamp").SetZhenYing(Infro.camp);
         this.GetSprite<SpriteText>("jifen").Text = "贡献积分 ： " + Infro.mark;
         string nameString = "姓名 ： " + Infro.name;
-        GUIUtils.SetNameLabel(this.GetSprite<SpriteText>("name"), nameString);
+        GUIUtils.SetNameLabel(this.GetSprite<SpriteText>("name"), nameString, 250);
         StartCoroutine(SetNaoDai());
     }
 

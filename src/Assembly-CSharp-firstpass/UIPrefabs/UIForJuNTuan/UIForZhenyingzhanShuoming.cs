@@ -1,4 +1,3 @@
-using Welrovo.Game;
 using UnityEngine;
 public class UIForZhenyingzhanShuoming : CLUIPanel1
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Welrovo.Util;
-using Welrovo.GameData;
 
 public class UIWujiangxinxiJJC : CLUIGroup
 {

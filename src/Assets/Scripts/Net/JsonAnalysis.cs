@@ -58,7 +58,9 @@ public class JsonAnalysis
                 //如果是属性名
                 case JsonToken.PropertyName:
                     //反射得到object对象的属性名 递归赋值，解析数据给该属性初始化
-                    PropertyInfo info = obj.GetType().GetProperty(jsonReader.Value.ToString());
+                    PropertyInfo info = null;
+                    for (Type type = obj.GetType(); info == null; type = type.BaseType)
+                        info = type.GetProperty(jsonReader.Value.ToString(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
                     object objValue = GetValue(info.GetValue(obj, null));
                     //属性赋值
                     info.SetValue(obj, objValue, null);

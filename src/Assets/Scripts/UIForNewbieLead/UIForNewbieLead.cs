@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Sgs.NewBie;
 using Encounter;
 using NetNewbie;
 public class UIForNewbieLead : CLUIBase {

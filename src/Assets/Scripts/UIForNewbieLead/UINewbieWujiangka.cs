@@ -1,5 +1,4 @@
 using UnityEngine;
-using Sgs.NewBie;
 public class UINewbieWujiangka : CLUIGroup {
 	public UINewbieWujiangka()
 	{

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using NetDataCenter;
 public class UIForPay : CLUIGroup {
 
     private int m_nPageNo;

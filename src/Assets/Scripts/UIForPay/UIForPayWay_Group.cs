@@ -1,5 +1,4 @@
 using UnityEngine;
-using NetDataCenter;
 public class UIForPayWay_Group : CLUIGroup {
     public UIForPayWay_Group()
 	{

@@ -86,7 +86,7 @@ public class HTTPConnect
             if (netBytes != null)
             {
                 request.ContentLength = netBytes.Length;
-                request.BeginGetRequestStream(new AsyncCallback(ReadReqCallback), request);
+                ReadReqCallback(request.BeginGetRequestStream(null, request));
             }
             else
             {

@@ -64,4 +64,10 @@ public class NetIO
         return jsonAnalysis.GetValue(obj);
     }
 
+    public T ReadJsonValue<T>(T obj)
+    {
+        jsonAnalysis.GetValue(obj);
+        return obj;
+    }
+
 }

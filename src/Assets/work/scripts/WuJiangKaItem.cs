@@ -25,7 +25,7 @@ public class WuJiangKaItem : CLUIItem {
 		GetSprite<CLUIGroup>("5").Initialize();
 	}
 
-	public override void ShowSprite (string key_of_sprite, bool init)
+	public override void ShowSprite (string key_of_sprite, bool init = true)
 	{
 		base.ShowSprite (key_of_sprite, init);
 	}

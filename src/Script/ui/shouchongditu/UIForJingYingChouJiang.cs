@@ -135,23 +135,23 @@ public class UIForJingYingChouJiang : CLUIPanel
         {
             if (data.card[i].quality == 2)
             {
-                GetSprite<SpriteText>("jiangpin_name"+(i+1)).NormalColor = CLUILabel.Enum_NormalColor.Green;
+                GetSprite<CLUILabel>("jiangpin_name"+(i+1)).NormalColor = CLUILabel.Enum_NormalColor.Green;
             }
             else if (data.card[i].quality == 3)
             {
-                GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Lan;
+                GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Lan;
             }
             else if (data.card[i].quality == 4)
             {
-                GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Zi;
+                GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Zi;
             }
             else if (data.card[i].quality == 5)
             {
-                GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Cheng;
+                GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Cheng;
             }
             else if (data.card[i].quality == 6)
             {
-                GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Hong;
+                GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Hong;
             }
         }
 
@@ -535,22 +535,22 @@ public class UIForJingYingChouJiang : CLUIPanel
                 switch (netAnalysis.card[i].quality)
                 {
                     case 2:
-                        GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Green;
+                        GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Green;
                         break;
                     case 3:
-                        GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Lan;
+                        GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Lan;
                         break;
                     case 4:
-                        GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Zi;
+                        GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Zi;
                         break;
                     case 5:
-                        GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Cheng;
+                        GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Cheng;
                         break;
                     case 6:
-                        GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Hong;
+                        GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Hong;
                         break;
                     default:
-                        GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.baise;
+                        GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.baise;
                         break;
                 }
 

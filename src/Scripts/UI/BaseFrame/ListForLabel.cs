@@ -1,5 +1,4 @@
 using UnityEngine;
-using Datas.Hero;
 
 public class ListForLabel : CLUIList {
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Datas.Hero;
 public class ListForLabel_1 : CLUIList {
 
     private int count = 0;

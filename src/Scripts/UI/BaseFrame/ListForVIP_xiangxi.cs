@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Xml;
-using Datas.Hero;
 public class ListForVIP_xiangxi : CLUIList {
 
     public XmlDocument doc;

@@ -177,7 +177,7 @@ public abstract class NetDataAnalysisBase
                 GMLog.Instance.CreatShengJiTiShi();
 
                 GameLogic mainlogic = GameObject.FindWithTag("Main").GetComponentInChildren<GameLogic>();
-                mainlogic.SendMsg<NetNewbie.Getfish>(new NetNewbie.Getfish());
+                mainlogic.SendMsg(new NetNewbie.Getfish());
             }
         }
     }

@@ -45,10 +45,10 @@ public class UIForChuZhengJieSuan : CLUIPanel {
 		}
 	}
 	private void InitLabel() {
-		GetSprite<SpriteText> ("Label_1").NormalColor=CLUILabel.Enum_NormalColor.Green;
-		GetSprite<SpriteText> ("Label_2").NormalColor=CLUILabel.Enum_NormalColor.Green;
-		GetSprite<SpriteText> ("Label_3").NormalColor=CLUILabel.Enum_NormalColor.Hong;
-		GetSprite<SpriteText> ("Label_4").NormalColor=CLUILabel.Enum_NormalColor.Hong;
+		GetSprite<CLUILabel> ("Label_1").NormalColor=CLUILabel.Enum_NormalColor.Green;
+		GetSprite<CLUILabel> ("Label_2").NormalColor=CLUILabel.Enum_NormalColor.Green;
+		GetSprite<CLUILabel> ("Label_3").NormalColor=CLUILabel.Enum_NormalColor.Hong;
+		GetSprite<CLUILabel> ("Label_4").NormalColor=CLUILabel.Enum_NormalColor.Hong;
 		GetSprite<SpriteText> ("Title_1").Text = "主公经验：";
 		GetSprite<SpriteText> ("Title_2").Text = "武将经验：";
 		GetSprite<SpriteText> ("Title_3").Text = "死亡兵力：";

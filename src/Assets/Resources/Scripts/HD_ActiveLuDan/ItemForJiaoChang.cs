@@ -1,5 +1,4 @@
 using UnityEngine;
-using NetGround;
 
 ///<summary>
 ///教场条目
@@ -29,6 +28,6 @@ public class ItemForJiaoChang : CLUIItem
 		GetSprite<CLUIGroup>("NormalGroup").Initialize();
 		GetSprite<CLUIGroup>("XunLianGroup").SetParent(this);
 		GetSprite<CLUIGroup>("XunLianGroup").Initialize();
-		gamelogic.SendMsg(new GetCurStatus(GetSprite<NormalGroupForJiaoChang>("NormalGroup")));
+		gamelogic.SendMsg(new NetGround.GetCurStatus(GetSprite<NormalGroupForJiaoChang>("NormalGroup")));
 	}
 }

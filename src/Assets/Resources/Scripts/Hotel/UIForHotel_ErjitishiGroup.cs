@@ -1,6 +1,4 @@
 using UnityEngine;
-using DataTable;
-using NetMessage;
 
 ///<summary>
 ///该类是二级提示所用的类

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Holoville.HOTween;
-using Holoville.HOTween.Core.Easing;
 public class ShouFangItemForMyCountry : CLUIItem
 {
     protected override string sprites()

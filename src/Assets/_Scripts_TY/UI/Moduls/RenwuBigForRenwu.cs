@@ -1,4 +1,3 @@
-using CLTypeDef;
 using UnityEngine;
 
 public class RenwuBigGourpForRenwu : CLUIGroup

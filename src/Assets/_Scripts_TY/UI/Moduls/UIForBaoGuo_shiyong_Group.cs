@@ -1,7 +1,5 @@
 using UnityEngine;
-using CLTypeDef;
 using System;
-using CLProtocol.Chat;
 
 public class UIForBaoGuo_shiyong_Group : CLUIGroup
 {

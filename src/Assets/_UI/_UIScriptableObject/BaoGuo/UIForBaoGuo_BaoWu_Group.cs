@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Module.Log;
 
 //背包 包物 装备出售
 public class UIForBaoGuo_BaoWu_Group : CLUIGroup

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 
 //包过一键出售所有白装绿装
 public class UIForBaoGuo_queding_Group : CLUIGroup{

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 
 //包过购买打开的宝箱界面
 public class UIForBaoGuo_queding_goumai_Group : CLUIGroup{

@@ -1,6 +1,4 @@
 using UnityEngine;
-using NetUtility;
-using DataAnalysis;
 
 namespace NetJunLing
 {

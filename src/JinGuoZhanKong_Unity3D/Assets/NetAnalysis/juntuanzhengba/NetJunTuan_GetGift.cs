@@ -1,8 +1,4 @@
 using UnityEngine;
-using NetUtility;
-using DataAnalysis;
-using LocalizationLib;
-using GameScene;
 
 namespace NetJunTuanZhengBa
 {

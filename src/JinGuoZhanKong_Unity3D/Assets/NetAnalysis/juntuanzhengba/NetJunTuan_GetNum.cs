@@ -1,8 +1,4 @@
 using UnityEngine;
-using NetUtility;
-using DataAnalysis;
-using GameScene;
-using LocalizationLib;
 
 namespace NetJunTuanZhengBa
 {

@@ -1,7 +1,4 @@
 using UnityEngine;
-using NetUtility;
-using DataAnalysis;
-using GameScene;
 
 namespace NetJunTuanZhengBa
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using House;
-using Protocol;
-using Core;
 
 public class MinJuGroup : CLUIGroup
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using House;
-using Core;
 
 public class MinJuKa : CLUIGroup
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using House;
-using Protocol;
 
 public class MinJuList : CLUIList 
 {

@@ -101,6 +101,6 @@ public class ZhongShiKa : CLUIGroup {
     // Control the event 
     void OnXunLian() {
         AudioManager_SoundEffect._audioManager_SoundEffect.OnPlay("Button_click");
-        (gamelogic as Core.MainForMyCountry).SendMsg(new Farm.AddNormal(this));
+        (gamelogic as MainForMyCountry).SendMsg(new Farm.AddNormal(this));
     }
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Barrack;
-using CounrtyMgr;
 
 public class UIForMsg : UIForConfirm
 {

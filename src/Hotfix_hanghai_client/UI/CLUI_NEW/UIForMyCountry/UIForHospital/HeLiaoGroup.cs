@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Newtonsoft.Json.Linq;
-using Mogo.FSM;
-using Mogo.Util;
 
 public class HeLiaoGroup : CLUIGroup {
 	

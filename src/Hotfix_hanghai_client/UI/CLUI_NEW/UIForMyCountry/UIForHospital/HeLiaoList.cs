@@ -1,7 +1,5 @@
 using UnityEngine;
-using Mogo.Util;
 
-using Mogo.FSM;
 
 
 public class HeLiaoList : CLUIList

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Newtonsoft.Json.Linq;
-using Mogo.FSM;
 
 
 public class HospitalItem : CLUIItem {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Mogo.FSM;
 
 
 public class UIForVillage : CLUIPanel1{

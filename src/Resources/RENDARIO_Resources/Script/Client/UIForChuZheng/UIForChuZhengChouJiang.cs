@@ -127,19 +127,19 @@ public class UIForChuZhengChouJiang : CLUIPanel
             switch (data.card[i].quality)
             {
                 case 2:
-                    GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Green;
+                    GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Green;
                     break;
                 case 3:
-                    GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Lan;
+                    GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Lan;
                     break;
                 case 4:
-                    GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Zi;
+                    GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Zi;
                     break;
                 case 5:
-                    GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Cheng;
+                    GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Cheng;
                     break;
                 case 6:
-                    GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Hong;
+                    GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Hong;
                     break;
             }
         }
@@ -468,22 +468,22 @@ public class UIForChuZhengChouJiang : CLUIPanel
                 switch (netAnalysis.card[i].quality)
                 {
                     case 2:
-                        GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Green;
+                        GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Green;
                         break;
                     case 3:
-                        GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Lan;
+                        GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Lan;
                         break;
                     case 4:
-                        GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Zi;
+                        GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Zi;
                         break;
                     case 5:
-                        GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Cheng;
+                        GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Cheng;
                         break;
                     case 6:
-                        GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Hong;
+                        GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.Hong;
                         break;
                     default:
-                        GetSprite<SpriteText>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.baise;
+                        GetSprite<CLUILabel>("jiangpin_name" + (i + 1)).NormalColor = CLUILabel.Enum_NormalColor.baise;
                         break;
                 }
                 GetSprite<SpriteText>("jiangpin_name" + (i + 1)).Text = netAnalysis.card[i].name + " * " + netAnalysis.card[i].count;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using MyCountry;
 using UserManager;
 using NetMainRecource;
 using Encounter;

@@ -1,0 +1,211 @@
+// Stands in for the Unity player and the person holding the phone: runs frames, takes commands, prints the screen.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+public class PlayerHost
+{
+    public const int FramesPerSecond = 30;
+    public int QuietFrames = 30;
+    public int MaxFrames = 3000;
+    public TimeSpan MaxWait = TimeSpan.FromSeconds(30);
+
+    // What the game threw since the last screen; Unity would log each and go on with the next frame.
+    public readonly List<Exception> Exceptions = new List<Exception>();
+
+    public PlayerHost(string loginUrl)
+    {
+        if (loginUrl != null)
+            NetDataAnalysisBase.commonurl = loginUrl;
+        EngineHost.SceneBuilder = new SceneBuilder().Build;
+    }
+
+    // Loads the first scene and plays until nothing is pending; returns the screen.
+    public string Boot(string level = "Logo")
+    {
+        Application.LoadLevel(level);
+        Settle();
+        return Screen();
+    }
+
+    // Runs one command line; returns the screen after it (or what went wrong), null for quit.
+    public string Run(string commandLine)
+    {
+        string[] parts = commandLine.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+        if (parts.Length == 0)
+            return Screen();
+        string arg = parts.Length > 1 ? parts[1].Trim() : string.Empty;
+        switch (parts[0])
+        {
+            case "click":
+                UIButton button = Find<UIButton>(arg);
+                if (button == null)
+                    return "no visible button " + arg + "\n" + Screen();
+                Catch(button.Press);
+                break;
+            case "type":
+                string[] pathText = arg.Split(new[] { ' ' }, 2);
+                UITextField field = Find<UITextField>(pathText[0]);
+                if (field == null)
+                    return "no visible text field " + pathText[0] + "\n" + Screen();
+                field.Text = pathText.Length > 1 ? pathText[1] : string.Empty;
+                break;
+            case "tap":
+                GameObject target = GameObject.Find(arg);
+                if (target == null)
+                    return "no object " + arg + "\n" + Screen();
+                Tap(target);
+                break;
+            case "key":
+                if (arg != "escape")
+                    return "no key " + arg + "\n" + Screen();
+                EngineHost.PressKey(KeyCode.Escape);
+                break;
+            case "wait":
+                Frames((int)(float.Parse(arg, CultureInfo.InvariantCulture) * FramesPerSecond));
+                break;
+            case "screen":
+                return Screen();
+            case "quit":
+                return null;
+            default:
+                return "commands: click PATH | type PATH TEXT | tap NAME | key escape | wait SECONDS | screen | quit\n" + Screen();
+        }
+        Settle();
+        return Screen();
+    }
+
+    public void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+            Frame();
+    }
+
+    public void Frame()
+    {
+        Catch(EngineHost.RunFrame);
+    }
+
+    void Catch(Action action)
+    {
+        try
+        {
+            action();
+        }
+        catch (Exception e)
+        {
+            if (!Exceptions.Any(x => x.GetType() == e.GetType() && x.Message == e.Message && x.StackTrace == e.StackTrace))
+                Exceptions.Add(e);
+        }
+    }
+
+    // Frames until no request is pending for QuietFrames frames in a row, or the caps are reached.
+    public void Settle()
+    {
+        Stopwatch clock = Stopwatch.StartNew();
+        int quiet = 0;
+        for (int frame = 0; frame < MaxFrames && quiet < QuietFrames && clock.Elapsed < MaxWait; frame++)
+        {
+            Frame();
+            if (GamePlayer.Instance.analysisDict.Count == 0)
+            {
+                quiet++;
+            }
+            else
+            {
+                quiet = 0;
+                Thread.Sleep(2);
+            }
+        }
+    }
+
+    // The mouse goes down over the object for one frame and up the next, as a finger tapping it.
+    void Tap(GameObject target)
+    {
+        EngineHost.RaycastTarget = target;
+        EngineHost.SetMouse(Vector3.zero, true);
+        Frame();
+        EngineHost.SetMouse(Vector3.zero, false);
+        Frame();
+        EngineHost.RaycastTarget = null;
+    }
+
+    T Find<T>(string path) where T : Component
+    {
+        return Visible().Select(go => go.GetComponent<T>())
+            .FirstOrDefault(c => c != null && (PathOf(c.gameObject) == path || PathOf(c.gameObject).EndsWith("/" + path)));
+    }
+
+    public static string PathOf(GameObject go)
+    {
+        string path = go.name;
+        for (Transform t = go.transform.parent; t != null; t = t.parent)
+            path = t.name + "/" + path;
+        return path;
+    }
+
+    // Every object shown: active, and no scale along its parents has gone to zero; in hierarchy order.
+    static IEnumerable<GameObject> Visible()
+    {
+        foreach (GameObject root in EngineHost.AllObjects.Where(go => go.transform.parent == null).ToList())
+            foreach (GameObject go in Shown(root.transform))
+                yield return go;
+    }
+
+    static IEnumerable<GameObject> Shown(Transform t)
+    {
+        if (!t.gameObject.activeSelf || t.localScale.x == 0 || t.localScale.y == 0)
+            yield break;
+        yield return t.gameObject;
+        foreach (Transform child in t.Cast<Transform>().ToList())
+            foreach (GameObject go in Shown(child))
+                yield return go;
+    }
+
+    public string Screen()
+    {
+        StringBuilder sb = new StringBuilder();
+        sb.AppendLine("== " + Application.loadedLevelName + " ==");
+        List<string> toasts = new List<string>();
+        foreach (GameObject go in Visible())
+        {
+            string path = PathOf(go);
+            if (path.StartsWith("GMLog/"))
+            {
+                MiaoBianLabel toast = go.GetComponent<MiaoBianLabel>();
+                if (toast != null)
+                    toasts.Add(toast.Text);
+                continue;
+            }
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                if (c is SpriteText)
+                    sb.AppendLine("label   " + path + " \"" + ((SpriteText)c).Text + "\"");
+                else if (c is UIButton)
+                    sb.AppendLine("button  " + path + ButtonState((UIButton)c));
+                else if (c is UITextField)
+                    sb.AppendLine("field   " + path + " [" + ((UITextField)c).Text + "]");
+                else if (c is UIProgressBar)
+                    sb.AppendLine("bar     " + path + " " + ((UIProgressBar)c).Value.ToString("0.00", CultureInfo.InvariantCulture));
+                else if (c is CLEmptyGroup)
+                    sb.AppendLine("shown   " + path);
+            }
+        }
+        foreach (string toast in toasts)
+            sb.AppendLine("toast   \"" + toast + "\"");
+        foreach (Exception e in Exceptions)
+            sb.AppendLine("thrown  " + e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+        Exceptions.Clear();
+        return sb.ToString();
+    }
+
+    static string ButtonState(UIButton button)
+    {
+        return button.controlState == UIButton.CONTROL_STATE.DISABLED ? " (disabled)" : string.Empty;
+    }
+}

@@ -1,0 +1,268 @@
+// Stands in for the scenes the Unity editor saved: makes the root objects the game's scripts look up, with the game's own scripts.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public class SceneBuilder
+{
+    // One object a line: its path, then #Tag, @Layer, scale=x,y,z, then its components, each followed by its field=value.
+    // An indented line's path goes on from the last unindented one; {a,b} makes one line for each.
+    // A field holding a GameObject or a component takes the path of a scene object.
+    static readonly string Persistent = @"
+GMLog                           GMLog
+AudioManager_Music              AudioManager_Music
+  {action_music,action_start_music,lose_music,main_interface_music,win_music}                       AudioSource
+AudioManager_SoundEffect        AudioManager_SoundEffect
+  {Button_call_off,Button_click,Button_sure,equipment_clothes,equipment_holistic,equipment_lose}    AudioSource
+  {equipment_shoes,equipment_weapon,gears_ui_down,gears_ui_up,prop_get,sound_effect_upgrade}        AudioSource
+AudioManager_Skill_Effects      AudioManager_Skill_Effects
+  {baibuchuanyang,feidaoluanwu,gedang,huixinyiji,jinulianshe,meihuo,shenmiezhan}                    AudioSource
+  {tiebushan,wanjianqifa,yingqigong,zhansha,gongjitexiao,shejian}                                   AudioSource
+";
+
+    static readonly Dictionary<string, string> Scenes = new Dictionary<string, string>
+    {
+        ["Logo"] = @"
+UIForLogo                       scale=0,0,0
+Logo                            #Main Logo
+",
+        ["Loading"] = @"
+UIParent                        #UIParent
+UIParent/UIForLoading           UIForLoading
+  JinDu                         UIButton
+  Label                         CLUILabel
+  NumberMaker                   NumberMaker
+LoadingSenceManager             #Main LoadingSenceManager uiLoading=UIParent/UIForLoading
+",
+        ["Login"] = @"
+UIParent                        #UIParent
+UIParent/UIMainForLogin         UIMainForLogin
+  DengLuKaiShiItem              DengLuKaiShiItemForLogin
+  DengLuKaiShiItem/DengLuGroup  DengLuGroupForLogin
+  DengLuKaiShiItem/DengLuGroup/Item                            ItemForZhanghao
+  DengLuKaiShiItem/DengLuGroup/Item/{dengruzhanghao,zhucezhanghao}   CLEmptyGroup
+  DengLuKaiShiItem/DengLuGroup/{zhanghaoLabel/zhanghao,mimaLabel/mima,querenmimaLabel/querenmima}  UITextField
+  DengLuKaiShiItem/KaiShiYouXiGroup       KaiShiYouXiGroupForFogin
+  DengLuKaiShiItem/KaiShiYouXiGroup/Xin   scale=0,0,0
+  zuoshangxinxiItem                       ZuoShangXinXiItemForLogin
+  zuoshangxinxiItem/dengluzhanghao        DengLuZhangHao_Group
+  zuoshangxinxiItem/qiehuanzhanghao       QieHuanZhangHao_Group
+Login                           #Main Login
+",
+        ["MyCountry"] = @"
+UIForMain/UIPanelManager        #UIParent
+UIForMain/UIPanelManager/UIMainForMyCountry   #UIMain UIMainForMyCountry
+  LabelGroup                    LabelGroupForMyCountry
+  DownGroup                     DownGroupForMyCountry
+  DownGroup/{renwu,xinxi,haoyou}/tanhao
+  {gonggao,richang}/tanhao
+  GongGaoParent
+  mianbanGroup                  MianbanGroupForMyCountry
+  mianbanGroup/vipItem          VipItemForMyCountry
+  mianbanGroup/vipItem/{vip0,vip1,vip2,vip3,vip4,vip5,vip6,vip7,vip8,vip9}   CLEmptyGroup
+  mianbanGroup/zhenyingItem     ZhenyingItemForMyCountry
+  mianbanGroup/zhenyingItem/{hu,long}                                         CLEmptyGroup
+  xinxilanGroup                 XinxilanGroupForMyCountry
+  dalibao                       DaLiBaoListForMyCountry UIScrollList
+  dalibao/{czdlbContainer,djdlbContainer,xsdlbContainer}                      UIListItemContainer
+  shoufangItem                  ShouFangItemForMyCountry
+  shoufangItem/fang             FangGroupForMyCountry UIButton
+  shoufangItem/shou             ShouGroupForMyCountry UIButton
+UICamera                        #UICamera Camera
+MainCamera                      #MainCamera Camera
+3DLabelForMyCountry/3DLabelCamera   Camera ShengJiDongHuaManager resourcesObject=3DLabelForMyCountry/3DLabelCamera/shengjidonghua
+  shengjidonghua                scale=0,0,0
+  {GuanFu,GuanFuFight,GuanfuIcon,GF/GuanfuPic/guanfuPic,GF/GuanfuPic/guanfuName,JiaoChang,JiaochangIcon,KeZhan,ChengQiang,JianTa1,JianTa2}
+  {BingYing,BingyingIcon,BingYing_product/BingYing_product,MinJu,MinjuIcon,MinJu_product/MinJu_product}
+  {NongTian,NongtianIcon,NongTian_product/NongTian_product,YiGuan,YiguanIcon,YiGuan_product/YiGuan_product}
+  {LaoFangPic1/Pic1,LaoFangPic2/Pic2,LaoFangPic3/Pic3}
+MainForMyCountry                #Main MainForMyCountry MouseDispatcher MouseAnalyseForMyCountry mouseDispatcher=MainForMyCountry
+WorldForMyCountry/Plane         @Ground BoxCollider
+  Goverment                     @Build BoxCollider Government
+  FolkHouse                     @Build BoxCollider FolkHouse
+  Hospital                      @Build BoxCollider Hospital
+  Cropland                      @Build BoxCollider Cropland
+  Camp                          @Build BoxCollider Camp
+  DirllGround                   @Build BoxCollider DirllGround
+  CityWall                      @Build BoxCollider CityWall
+  ArrowTower                    @Build BoxCollider ArrowTower
+  Strategy                      @Build BoxCollider Strategy
+  Hotel                         @Build BoxCollider Hotel
+  Platform                      @Build BoxCollider Platform
+  Prison                        @Build BoxCollider Prison
+  TreasureCave                  @Build BoxCollider TreasureCave
+  JunJiYingBuild                @Build BoxCollider JunJiYingBuild
+  Market                        @Build BoxCollider Market
+  Smithy                        @Build BoxCollider Smithy
+  Alliance                      @Build BoxCollider Alliance
+",
+    };
+
+    static readonly Assembly[] Assemblies = { typeof(GameLogic).Assembly, typeof(GameObject).Assembly, typeof(UIButton).Assembly };
+
+    class Line
+    {
+        public string path;
+        public List<string> tokens;
+    }
+
+    public void Build(string level)
+    {
+        if (GameObject.Find("GMLog") == null)
+        {
+            foreach (GameObject root in Make(Persistent))
+                UnityEngine.Object.DontDestroyOnLoad(root);
+        }
+        string table;
+        if (Scenes.TryGetValue(level, out table))
+            Make(table);
+    }
+
+    static List<Line> Parse(string table)
+    {
+        List<Line> lines = new List<Line>();
+        string basePath = null;
+        foreach (string raw in table.Split('\n'))
+        {
+            if (raw.Trim().Length == 0)
+                continue;
+            bool indented = raw.StartsWith(" ");
+            List<string> tokens = SplitTokens(raw.Trim());
+            string path = tokens[0];
+            tokens.RemoveAt(0);
+            if (indented)
+                path = basePath + "/" + path;
+            else
+                basePath = path;
+            foreach (string one in Expand(path))
+                lines.Add(new Line { path = one, tokens = tokens });
+        }
+        return lines;
+    }
+
+    // Splits on blanks outside {...}.
+    static List<string> SplitTokens(string text)
+    {
+        List<string> tokens = new List<string>();
+        int depth = 0;
+        int start = 0;
+        for (int i = 0; i <= text.Length; i++)
+        {
+            char c = i < text.Length ? text[i] : ' ';
+            if (c == '{') depth++;
+            if (c == '}') depth--;
+            if (depth == 0 && char.IsWhiteSpace(c))
+            {
+                if (i > start)
+                    tokens.Add(text.Substring(start, i - start));
+                start = i + 1;
+            }
+        }
+        return tokens;
+    }
+
+    static IEnumerable<string> Expand(string path)
+    {
+        int open = path.IndexOf('{');
+        if (open < 0)
+        {
+            yield return path;
+            yield break;
+        }
+        int close = path.IndexOf('}', open);
+        foreach (string part in path.Substring(open + 1, close - open - 1).Split(','))
+            foreach (string rest in Expand(path.Substring(0, open) + part + path.Substring(close + 1)))
+                yield return rest;
+    }
+
+    // Objects first, with tags, layers and scales; then the components, children before their parents, root by root.
+    static List<GameObject> Make(string table)
+    {
+        List<Line> lines = Parse(table);
+        Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
+        List<GameObject> roots = new List<GameObject>();
+        foreach (Line line in lines)
+        {
+            GameObject go = Ensure(line.path, made, roots);
+            foreach (string token in line.tokens.TakeWhile(t => t.StartsWith("#") || t.StartsWith("@") || t.Contains("=")))
+            {
+                if (token.StartsWith("#"))
+                    go.tag = token.Substring(1);
+                else if (token.StartsWith("@"))
+                    go.layer = LayerMask.NameToLayer(token.Substring(1));
+                else
+                    go.transform.localScale = (Vector3)Value(typeof(Vector3), token.Substring(token.IndexOf('=') + 1), made);
+            }
+        }
+        foreach (GameObject root in roots)
+        {
+            string rootName = root.name;
+            foreach (Line line in lines.Where(l => l.path.Split('/')[0] == rootName).OrderByDescending(l => l.path.Split('/').Length))
+                AddComponents(made[line.path], line.tokens.SkipWhile(t => t.StartsWith("#") || t.StartsWith("@") || t.Contains("=")), made);
+        }
+        return roots;
+    }
+
+    static GameObject Ensure(string path, Dictionary<string, GameObject> made, List<GameObject> roots)
+    {
+        GameObject go;
+        if (made.TryGetValue(path, out go))
+            return go;
+        int cut = path.LastIndexOf('/');
+        go = new GameObject(path.Substring(cut + 1));
+        EngineHost.MarkEditorMade(go);
+        if (cut < 0)
+            roots.Add(go);
+        else
+            go.transform.parent = Ensure(path.Substring(0, cut), made, roots).transform;
+        made[path] = go;
+        return go;
+    }
+
+    static void AddComponents(GameObject go, IEnumerable<string> tokens, Dictionary<string, GameObject> made)
+    {
+        Component component = null;
+        foreach (string token in tokens)
+        {
+            int eq = token.IndexOf('=');
+            if (eq < 0)
+            {
+                component = go.AddComponent(FindType(token));
+                continue;
+            }
+            string name = token.Substring(0, eq);
+            FieldInfo field = component.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.FlattenHierarchy);
+            field.SetValue(component, Value(field.FieldType, token.Substring(eq + 1), made));
+        }
+    }
+
+    static Type FindType(string name)
+    {
+        foreach (Assembly assembly in Assemblies)
+        {
+            Type type = assembly.GetType(name) ?? assembly.GetType("UnityEngine." + name);
+            if (type != null)
+                return type;
+        }
+        throw new ArgumentException("no component type " + name);
+    }
+
+    static object Value(Type type, string text, Dictionary<string, GameObject> made)
+    {
+        if (type == typeof(GameObject))
+            return made[text];
+        if (typeof(Component).IsAssignableFrom(type))
+            return made[text].GetComponent(type);
+        if (type == typeof(Vector3))
+        {
+            float[] v = text.Split(',').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+            return new Vector3(v[0], v[1], v[2]);
+        }
+        if (type.IsEnum)
+            return Enum.Parse(type, text);
+        return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+    }
+}

@@ -1,0 +1,19 @@
+// Stands in for Unity's PlayerPrefs: kept in memory for the run.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class PlayerPrefs
+    {
+        static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        public static string GetString(string key) { return GetString(key, ""); }
+        public static string GetString(string key, string defaultValue) { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
+        public static void SetString(string key, string value) { values[key] = value; }
+        public static int GetInt(string key) { return GetInt(key, 0); }
+        public static int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
+        public static void SetInt(string key, int value) { values[key] = value; }
+        public static bool HasKey(string key) { return values.ContainsKey(key); }
+        internal static void DeleteAll() { values.Clear(); }
+    }
+}
