@@ -15,8 +15,7 @@ public class PlayerHost
     public int MaxFrames = 3000;
     public TimeSpan MaxWait = TimeSpan.FromSeconds(30);
 
-    // What the game threw since the last screen; Unity would log each and go on with the next frame.
-    public readonly List<Exception> Exceptions = new List<Exception>();
+    int reported;
 
     public PlayerHost(string loginUrl)
     {
@@ -91,6 +90,7 @@ public class PlayerHost
         Catch(EngineHost.RunFrame);
     }
 
+    // What a press throws joins what the engine caught from the scripts, as a person's tap in Unity would be logged.
     void Catch(Action action)
     {
         try
@@ -99,8 +99,8 @@ public class PlayerHost
         }
         catch (Exception e)
         {
-            if (!Exceptions.Any(x => x.GetType() == e.GetType() && x.Message == e.Message && x.StackTrace == e.StackTrace))
-                Exceptions.Add(e);
+            Console.Error.WriteLine(e);
+            EngineHost.Exceptions.Add(e);
         }
     }
 
@@ -135,10 +135,17 @@ public class PlayerHost
         EngineHost.RaycastTarget = null;
     }
 
+    // GetComponents, not GetComponent: on editor-made objects GetComponent would add what is missing.
+    // PATH#N takes the Nth of several shown with the same path, as the screen numbers them.
     T Find<T>(string path) where T : Component
     {
-        return Visible().Select(go => go.GetComponent<T>())
-            .FirstOrDefault(c => c != null && (PathOf(c.gameObject) == path || PathOf(c.gameObject).EndsWith("/" + path)));
+        int n = 1;
+        int hash = path.LastIndexOf('#');
+        if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n))
+            path = path.Substring(0, hash);
+        return Visible().Select(go => go.GetComponents<T>().FirstOrDefault())
+            .Where(c => c != null && (PathOf(c.gameObject) == path || PathOf(c.gameObject).EndsWith("/" + path)))
+            .Skip(n - 1).FirstOrDefault();
     }
 
     public static string PathOf(GameObject go)
@@ -159,7 +166,7 @@ public class PlayerHost
 
     static IEnumerable<GameObject> Shown(Transform t)
     {
-        if (!t.gameObject.activeSelf || t.localScale.x == 0 || t.localScale.y == 0)
+        if (!t.gameObject.activeInHierarchy || t.localScale.x == 0 || t.localScale.y == 0)
             yield break;
         yield return t.gameObject;
         foreach (Transform child in t.Cast<Transform>().ToList())
@@ -172,14 +179,21 @@ public class PlayerHost
         StringBuilder sb = new StringBuilder();
         sb.AppendLine("== " + Application.loadedLevelName + " ==");
         List<string> toasts = new List<string>();
+        Dictionary<string, int> seen = new Dictionary<string, int>();
         foreach (GameObject go in Visible())
         {
             string path = PathOf(go);
+            int count;
+            seen[path] = seen.TryGetValue(path, out count) ? count + 1 : 1;
+            if (count > 0)
+                path += "#" + (count + 1);
             if (path.StartsWith("GMLog/"))
             {
-                MiaoBianLabel toast = go.GetComponent<MiaoBianLabel>();
+                MiaoBianLabel toast = go.GetComponents<MiaoBianLabel>().FirstOrDefault();
                 if (toast != null)
-                    toasts.Add(toast.Text);
+                    toasts.Add("\"" + toast.Text + "\"");
+                else if (go.transform.parent.parent == null)
+                    toasts.Add("[" + go.name + "]");
                 continue;
             }
             foreach (Component c in go.GetComponents<Component>())
@@ -197,10 +211,18 @@ public class PlayerHost
             }
         }
         foreach (string toast in toasts)
-            sb.AppendLine("toast   \"" + toast + "\"");
-        foreach (Exception e in Exceptions)
-            sb.AppendLine("thrown  " + e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
-        Exceptions.Clear();
+            sb.AppendLine("toast   " + toast);
+        // Each different exception thrown since the last screen, with the top of its stack.
+        if (reported > EngineHost.Exceptions.Count)
+            reported = 0;
+        List<Exception> thrown = EngineHost.Exceptions.Skip(reported).ToList();
+        reported = EngineHost.Exceptions.Count;
+        foreach (Exception e in thrown.GroupBy(e => e.GetType().Name + e.Message + e.StackTrace).Select(g => g.First()))
+        {
+            sb.AppendLine("thrown  " + e.GetType().Name + ": " + e.Message);
+            foreach (string line in (e.StackTrace ?? string.Empty).Split('\n').Take(6))
+                sb.AppendLine("        " + line.Trim());
+        }
         return sb.ToString();
     }
 

@@ -8,7 +8,7 @@ using UnityEngine;
 
 public class SceneBuilder
 {
-    // One object a line: its path, then #Tag, @Layer, scale=x,y,z, then its components, each followed by its field=value.
+    // One object a line, as in the prefab views: its path, then tag=, layer= (by name) and localScale=, then its components, each followed by its field=value.
     // An indented line's path goes on from the last unindented one; {a,b} makes one line for each.
     // A field holding a GameObject or a component takes the path of a scene object.
     static readonly string Persistent = @"
@@ -26,19 +26,19 @@ AudioManager_Skill_Effects      AudioManager_Skill_Effects
     static readonly Dictionary<string, string> Scenes = new Dictionary<string, string>
     {
         ["Logo"] = @"
-UIForLogo                       scale=0,0,0
-Logo                            #Main Logo
+UIForLogo                       localScale=0,0,0
+Logo                            tag=Main Logo
 ",
         ["Loading"] = @"
-UIParent                        #UIParent
+UIParent                        tag=UIParent
 UIParent/UIForLoading           UIForLoading
   JinDu                         UIButton
   Label                         CLUILabel
   NumberMaker                   NumberMaker
-LoadingSenceManager             #Main LoadingSenceManager uiLoading=UIParent/UIForLoading
+LoadingSenceManager             tag=Main LoadingSenceManager uiLoading=UIParent/UIForLoading
 ",
         ["Login"] = @"
-UIParent                        #UIParent
+UIParent                        tag=UIParent
 UIParent/UIMainForLogin         UIMainForLogin
   DengLuKaiShiItem              DengLuKaiShiItemForLogin
   DengLuKaiShiItem/DengLuGroup  DengLuGroupForLogin
@@ -46,15 +46,15 @@ UIParent/UIMainForLogin         UIMainForLogin
   DengLuKaiShiItem/DengLuGroup/Item/{dengruzhanghao,zhucezhanghao}   CLEmptyGroup
   DengLuKaiShiItem/DengLuGroup/{zhanghaoLabel/zhanghao,mimaLabel/mima,querenmimaLabel/querenmima}  UITextField
   DengLuKaiShiItem/KaiShiYouXiGroup       KaiShiYouXiGroupForFogin
-  DengLuKaiShiItem/KaiShiYouXiGroup/Xin   scale=0,0,0
+  DengLuKaiShiItem/KaiShiYouXiGroup/Xin   localScale=0,0,0
   zuoshangxinxiItem                       ZuoShangXinXiItemForLogin
   zuoshangxinxiItem/dengluzhanghao        DengLuZhangHao_Group
   zuoshangxinxiItem/qiehuanzhanghao       QieHuanZhangHao_Group
-Login                           #Main Login
+Login                           tag=Main Login
 ",
         ["MyCountry"] = @"
-UIForMain/UIPanelManager        #UIParent
-UIForMain/UIPanelManager/UIMainForMyCountry   #UIMain UIMainForMyCountry
+UIForMain/UIPanelManager        tag=UIParent
+UIForMain/UIPanelManager/UIMainForMyCountry   tag=UIMain UIMainForMyCountry
   LabelGroup                    LabelGroupForMyCountry
   DownGroup                     DownGroupForMyCountry
   DownGroup/{renwu,xinxi,haoyou}/tanhao
@@ -71,33 +71,33 @@ UIForMain/UIPanelManager/UIMainForMyCountry   #UIMain UIMainForMyCountry
   shoufangItem                  ShouFangItemForMyCountry
   shoufangItem/fang             FangGroupForMyCountry UIButton
   shoufangItem/shou             ShouGroupForMyCountry UIButton
-UICamera                        #UICamera Camera
-MainCamera                      #MainCamera Camera
+UICamera                        tag=UICamera Camera
+MainCamera                      tag=MainCamera Camera
 3DLabelForMyCountry/3DLabelCamera   Camera ShengJiDongHuaManager resourcesObject=3DLabelForMyCountry/3DLabelCamera/shengjidonghua
-  shengjidonghua                scale=0,0,0
+  shengjidonghua                localScale=0,0,0
   {GuanFu,GuanFuFight,GuanfuIcon,GF/GuanfuPic/guanfuPic,GF/GuanfuPic/guanfuName,JiaoChang,JiaochangIcon,KeZhan,ChengQiang,JianTa1,JianTa2}
   {BingYing,BingyingIcon,BingYing_product/BingYing_product,MinJu,MinjuIcon,MinJu_product/MinJu_product}
   {NongTian,NongtianIcon,NongTian_product/NongTian_product,YiGuan,YiguanIcon,YiGuan_product/YiGuan_product}
   {LaoFangPic1/Pic1,LaoFangPic2/Pic2,LaoFangPic3/Pic3}
-MainForMyCountry                #Main MainForMyCountry MouseDispatcher MouseAnalyseForMyCountry mouseDispatcher=MainForMyCountry
-WorldForMyCountry/Plane         @Ground BoxCollider
-  Goverment                     @Build BoxCollider Government
-  FolkHouse                     @Build BoxCollider FolkHouse
-  Hospital                      @Build BoxCollider Hospital
-  Cropland                      @Build BoxCollider Cropland
-  Camp                          @Build BoxCollider Camp
-  DirllGround                   @Build BoxCollider DirllGround
-  CityWall                      @Build BoxCollider CityWall
-  ArrowTower                    @Build BoxCollider ArrowTower
-  Strategy                      @Build BoxCollider Strategy
-  Hotel                         @Build BoxCollider Hotel
-  Platform                      @Build BoxCollider Platform
-  Prison                        @Build BoxCollider Prison
-  TreasureCave                  @Build BoxCollider TreasureCave
-  JunJiYingBuild                @Build BoxCollider JunJiYingBuild
-  Market                        @Build BoxCollider Market
-  Smithy                        @Build BoxCollider Smithy
-  Alliance                      @Build BoxCollider Alliance
+MainForMyCountry                tag=Main MainForMyCountry MouseDispatcher MouseAnalyseForMyCountry mouseDispatcher=MainForMyCountry
+WorldForMyCountry/Plane         layer=Ground BoxCollider
+  Goverment                     layer=Build BoxCollider Government
+  FolkHouse                     layer=Build BoxCollider FolkHouse
+  Hospital                      layer=Build BoxCollider Hospital
+  Cropland                      layer=Build BoxCollider Cropland
+  Camp                          layer=Build BoxCollider Camp
+  DirllGround                   layer=Build BoxCollider DirllGround
+  CityWall                      layer=Build BoxCollider CityWall
+  ArrowTower                    layer=Build BoxCollider ArrowTower
+  Strategy                      layer=Build BoxCollider Strategy
+  Hotel                         layer=Build BoxCollider Hotel
+  Platform                      layer=Build BoxCollider Platform
+  Prison                        layer=Build BoxCollider Prison
+  TreasureCave                  layer=Build BoxCollider TreasureCave
+  JunJiYingBuild                layer=Build BoxCollider JunJiYingBuild
+  Market                        layer=Build BoxCollider Market
+  Smithy                        layer=Build BoxCollider Smithy
+  Alliance                      layer=Build BoxCollider Alliance
 ",
     };
 
@@ -109,6 +109,7 @@ WorldForMyCountry/Plane         @Ground BoxCollider
         public List<string> tokens;
     }
 
+    // Makes the scene of that level (and, the first time, the objects kept across levels); register it as EngineHost.SceneBuilder.
     public void Build(string level)
     {
         if (GameObject.Find("GMLog") == null)
@@ -178,7 +179,8 @@ WorldForMyCountry/Plane         @Ground BoxCollider
                 yield return rest;
     }
 
-    // Objects first, with tags, layers and scales; then the components, children before their parents, root by root.
+    // Objects first, with tags, layers and scales, so that fields can name any of them; then the components in the table's order.
+    // Their Awake waits until the scene builder returns (EngineHost.SceneBuilder), as when Unity loads a scene.
     static List<GameObject> Make(string table)
     {
         List<Line> lines = Parse(table);
@@ -187,22 +189,19 @@ WorldForMyCountry/Plane         @Ground BoxCollider
         foreach (Line line in lines)
         {
             GameObject go = Ensure(line.path, made, roots);
-            foreach (string token in line.tokens.TakeWhile(t => t.StartsWith("#") || t.StartsWith("@") || t.Contains("=")))
+            foreach (string token in line.tokens.TakeWhile(t => t.Contains("=")))
             {
-                if (token.StartsWith("#"))
-                    go.tag = token.Substring(1);
-                else if (token.StartsWith("@"))
-                    go.layer = LayerMask.NameToLayer(token.Substring(1));
+                string value = token.Substring(token.IndexOf('=') + 1);
+                if (token.StartsWith("tag="))
+                    go.tag = value;
+                else if (token.StartsWith("layer="))
+                    go.layer = LayerMask.NameToLayer(value);
                 else
-                    go.transform.localScale = (Vector3)Value(typeof(Vector3), token.Substring(token.IndexOf('=') + 1), made);
+                    go.transform.localScale = (Vector3)Value(typeof(Vector3), value, made);
             }
         }
-        foreach (GameObject root in roots)
-        {
-            string rootName = root.name;
-            foreach (Line line in lines.Where(l => l.path.Split('/')[0] == rootName).OrderByDescending(l => l.path.Split('/').Length))
-                AddComponents(made[line.path], line.tokens.SkipWhile(t => t.StartsWith("#") || t.StartsWith("@") || t.Contains("=")), made);
-        }
+        foreach (Line line in lines)
+            AddComponents(made[line.path], line.tokens.SkipWhile(t => t.Contains("=")), made);
         return roots;
     }
 
@@ -234,7 +233,7 @@ WorldForMyCountry/Plane         @Ground BoxCollider
                 continue;
             }
             string name = token.Substring(0, eq);
-            FieldInfo field = component.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.FlattenHierarchy);
+            FieldInfo field = component.GetType().GetField(name);
             field.SetValue(component, Value(field.FieldType, token.Substring(eq + 1), made));
         }
     }

@@ -15,14 +15,14 @@ namespace UnityEngine
         // The fields Unity copies: engine state, and the game's public or [SerializeField] fields of types it can store.
         internal static IEnumerable<FieldInfo> Fields(Type type)
         {
-            for (Type t = type; t != typeof(Component) && t != typeof(Object); t = t.BaseType)
+            for (Type t = type; t != null && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(Declared))
                 {
                     if (t == typeof(MonoBehaviour)) continue;
                     if (f.IsInitOnly || f.IsLiteral) continue;
                     if (t.Assembly == engine) { yield return f; continue; }
                     if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-                    if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || !Storable(f.FieldType)) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute), false) || !Storable(f.FieldType)) continue;
                     yield return f;
                 }
         }
@@ -33,7 +33,7 @@ namespace UnityEngine
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Storable(t.GetGenericArguments()[0]);
             if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
             if (t.Assembly == engine && t.IsValueType) return true;
-            return !t.IsInterface && !t.IsAbstract && !t.IsGenericType && (t.Attributes & TypeAttributes.Serializable) != 0 && !typeof(Delegate).IsAssignableFrom(t);
+            return !t.IsInterface && !t.IsAbstract && !t.IsGenericType && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(t);
         }
 
         internal static object Copy(object v, Dictionary<Object, Object> map)

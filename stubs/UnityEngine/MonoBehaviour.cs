@@ -110,6 +110,8 @@ namespace UnityEngine
                 return;
             }
             done = true;
+            foreach (Coroutine parent in Runtime.coroutines.ToArray())
+                if (parent.waitFor == this && !parent.done) parent.Step();
         }
     }
 }

@@ -34,18 +34,6 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original) { return Cloner.Clone(original); }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object clone = Cloner.Clone(original);
-            Transform t = (clone as GameObject)?.transform ?? (clone as Component)?.transform;
-            if (t != null)
-            {
-                t.position = position;
-                t.rotation = rotation;
-            }
-            return clone;
-        }
-
         public static Object FindObjectOfType(Type type)
         {
             foreach (GameObject go in Runtime.SceneObjects())
@@ -71,7 +59,7 @@ namespace UnityEngine
         public override bool Equals(object other)
         {
             if (other == null) return destroyed;
-            return ReferenceEquals(this, other) && !destroyed;
+            return ReferenceEquals(this, other) || (destroyed && other is Object && ((Object)other).destroyed);
         }
 
         public override int GetHashCode() { return id; }

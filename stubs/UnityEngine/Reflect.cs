@@ -11,8 +11,18 @@ namespace UnityEngine
     {
         const BindingFlags Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
-        // The most derived method of that name, taking no argument or the one argument given.
+        static readonly Dictionary<Tuple<Type, string, Type>, MethodInfo> found = new Dictionary<Tuple<Type, string, Type>, MethodInfo>();
+
         static MethodInfo Find(Type type, string name, object arg)
+        {
+            Tuple<Type, string, Type> key = Tuple.Create(type, name, arg == null ? null : arg.GetType());
+            MethodInfo m;
+            if (!found.TryGetValue(key, out m)) found[key] = m = Lookup(type, name, arg);
+            return m;
+        }
+
+        // The most derived method of that name, taking no argument or the one argument given.
+        static MethodInfo Lookup(Type type, string name, object arg)
         {
             for (Type t = type; t != null; t = t.BaseType)
             {

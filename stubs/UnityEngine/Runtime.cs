@@ -104,8 +104,8 @@ namespace UnityEngine
                 foreach (Transform t in all)
                 {
                     foreach (Component c in t.gameObject.components) c.destroyed = true;
-                    t.gameObject.destroyed = true;
                     objects.Remove(t.gameObject);
+                    t.gameObject.destroyed = true;
                 }
                 return;
             }

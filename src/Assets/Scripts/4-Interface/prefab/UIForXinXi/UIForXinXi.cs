@@ -229,7 +229,7 @@ public class UIForXinXi : CLUIPanel1
             m_nPageCount = netAnalysis.pageCount;
             SetNotRead(netAnalysis.kindId1);
             SetPage(1);
-            GetSprite<ListforXinXi>("List").CreateMailList(netAnalysis.dataMailList, netAnalysis.page_No, m_nPageCount);
+            GetSprite<ListforXinXi>("List").CreateMailList(netAnalysis.dataMailList, netAnalysis.m_nPageNo, m_nPageCount);
         }
     }
 
@@ -255,7 +255,7 @@ public class UIForXinXi : CLUIPanel1
             m_nPageCount = netAnalysis.pageCount;
             SetNotRead(netAnalysis.kindId1);
             SetPage(1);
-            GetSprite<ListforXinXi>("List").CreateOtherList(netAnalysis.listDescr, netAnalysis.page_No, m_nPageCount);
+            GetSprite<ListforXinXi>("List").CreateOtherList(netAnalysis.listDescr, netAnalysis.m_nPageNo, m_nPageCount);
         }
     }
 
@@ -268,11 +268,11 @@ public class UIForXinXi : CLUIPanel1
             SetPage(m_nPageNo);
             if (netAnalysis.m_nKind == m_nYouJian)
             {
-                GetSprite<ListforXinXi>("List").CreateMailList(netAnalysis.dataMailList, netAnalysis.page_No, m_nPageCount);
+                GetSprite<ListforXinXi>("List").CreateMailList(netAnalysis.dataMailList, netAnalysis.m_nPageNo, m_nPageCount);
             }
             else
             {
-                GetSprite<ListforXinXi>("List").CreateOtherList(netAnalysis.listDescr, netAnalysis.page_No, m_nPageCount);
+                GetSprite<ListforXinXi>("List").CreateOtherList(netAnalysis.listDescr, netAnalysis.m_nPageNo, m_nPageCount);
             }
         }
     }

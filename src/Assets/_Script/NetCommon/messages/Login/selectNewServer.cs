@@ -54,7 +54,7 @@ namespace UserManager
         {
             get
             {
-                return urlbase + "/common/login/selectNewServer";
+                return commonurl + "/common/login/selectNewServer";
             }
         }
 
