@@ -12,6 +12,7 @@ public sealed class Play : IDisposable
     public readonly GameServer Server;
     public readonly PlayerHost Player;
     readonly string replies;
+    public string RepliesDir { get { return replies; } }
     public string Screen;
 
     // Each reply: (path under replies without .json, e.g. "sanguo/start360", JSON text).

@@ -42,6 +42,7 @@ public class FuWuQi_Group : CLUIGroup {
 	//初始化列表
 	void InitList()
 	{
+		GetSprite<CLUIList>("List").SetParent(this);
 		GetSprite<CLUIList>("List").Initialize();
 	}
 

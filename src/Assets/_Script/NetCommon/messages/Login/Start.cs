@@ -239,6 +239,7 @@ namespace UserManager
             hospital.finish_time = hospitalFinishTime + Time.realtimeSinceStartup;
             hospital.cd_time = hospitalCdTime + Time.realtimeSinceStartup;
             wall.cd_time = wallCdTime + Time.realtimeSinceStartup;
+            arrowtower.cd_time = (float)arrowtowerCdTime + Time.realtimeSinceStartup;
             hotel.cd_time = hotelCdTime + Time.realtimeSinceStartup;
             GamePlayer.Instance.ground.cd_time = dGroundCdTime + Time.realtimeSinceStartup;
             strategy.cd_time = strategy_cdTime + Time.realtimeSinceStartup;
