@@ -23,6 +23,115 @@ AudioManager_Skill_Effects      AudioManager_Skill_Effects
   {tiebushan,wanjianqifa,yingqigong,zhansha,gongjitexiao,shejian}                                   AudioSource
 ";
 
+    static readonly string ChuZheng = @"
+UIParent                        tag=UIParent
+UICamera                        tag=UICamera Camera
+MainCamera                      tag=MainCamera Camera
+MainForChuZheng                 tag=Main ChuZhengMain
+UIParent/UIForJiantouLeadGroup                      UIForJiantouLeadGroup
+  UIForJiantouLeadItem                              UIForJiantouLeadItem
+  UIForJiantouLeadItem/{JiantouUp,JiantouDown,JiantouLeft,JiantouRight,JiantouEmpty}   CLEmptyGroup
+Leadmonitor                     Leadmonitor
+";
+
+    // The fight: EncouterPlayer plays GamePlayer.lastEncounter on the figures under Sprite, the VS cards, lists and bars on the UI.
+    static readonly string Battle = @"
+UIParent                        tag=UIParent
+UIParent/UIPanelForEncounter
+  {JiNengBiao_Zuo,JiNengBiao_You,WuJiangBiao_Zuo,WuJiangBiao_You}   UIScrollList
+  _Static/{touxiangxuanzhongZuo,touxiangxuanzhongYou}
+  {xueliang_Zuo,xueliang_You}/{xueliang,xueliangfollow}             UIProgressBar
+  {xueliang_Zuo,xueliang_You}/Label                                 CLUILabel
+  {xueliang_Zuo,xueliang_You}                                       XueLiangBar
+  {jineng_Zuo,jineng_You}/JiNengMing                                CLUILabel
+  {jineng_Zuo,jineng_You}                                           Animation
+  TiaoGuoZhanDou                UIButton TiaoGuoZhanDou
+UIParent/{VSZuo,VSYou}/{dengji,xingming}                            CLUILabel
+UIParent/{VSZuo,VSYou}/touxiang                                     UIButton
+UIParent/VS                     Animation
+UICamera                        tag=UICamera Camera
+3DLabelForEncounter/3DLabelCamera   Camera
+  {OWN_ARC,OWN_FOT,OWN_CAV,OWN_SPE,ENE_ARC,ENE_FOT,ENE_CAV,ENE_SPE}  CLUILabel
+LabelMaker                      EncounterLabelMaker
+Zone                            EncouterZone genStart=12 genFight=2 genEnd=8 soldierStart=14 soldierFight=6 soldierEnd=4 soldierSpace=2
+LookPoint/MainCamera            tag=MainCamera Camera CameraDisContral
+Sprite/OWN_GEN                  Sprite_GEN xueliangBar=UIParent/UIPanelForEncounter/xueliang_Zuo skillDescribeAni=UIParent/UIPanelForEncounter/jineng_Zuo
+Sprite/ENE_GEN                  Sprite_GEN xueliangBar=UIParent/UIPanelForEncounter/xueliang_You skillDescribeAni=UIParent/UIPanelForEncounter/jineng_You
+Sprite/{OWN_GEN,ENE_GEN}/{nvwujiang,nanwujiang}                     Animation
+Sprite/{OWN_ARC,OWN_FOT,OWN_CAV,OWN_SPE,ENE_ARC,ENE_FOT,ENE_CAV,ENE_SPE}  BoxCollider Animation
+Sprite/OWN_ARC/LabelTarget      LabelTarget target=3DLabelForEncounter/3DLabelCamera/OWN_ARC
+Sprite/OWN_FOT/LabelTarget      LabelTarget target=3DLabelForEncounter/3DLabelCamera/OWN_FOT
+Sprite/OWN_CAV/LabelTarget      LabelTarget target=3DLabelForEncounter/3DLabelCamera/OWN_CAV
+Sprite/OWN_SPE/LabelTarget      LabelTarget target=3DLabelForEncounter/3DLabelCamera/OWN_SPE
+Sprite/ENE_ARC/LabelTarget      LabelTarget target=3DLabelForEncounter/3DLabelCamera/ENE_ARC
+Sprite/ENE_FOT/LabelTarget      LabelTarget target=3DLabelForEncounter/3DLabelCamera/ENE_FOT
+Sprite/ENE_CAV/LabelTarget      LabelTarget target=3DLabelForEncounter/3DLabelCamera/ENE_CAV
+Sprite/ENE_SPE/LabelTarget      LabelTarget target=3DLabelForEncounter/3DLabelCamera/ENE_SPE
+Sprite/{OWN_ARC,ENE_ARC}        Sprite_ARC
+Sprite/{OWN_FOT,ENE_FOT}        Sprite_FOT
+Sprite/{OWN_CAV,ENE_CAV}        Sprite_CAV
+Sprite/{OWN_SPE,ENE_SPE}        Sprite_SPE
+EffectManager                   EffectManager sprite=Sprite
+EncouterPlayer                  EncouterPlayer sprite=Sprite lookPoint=LookPoint zone=Zone
+";
+
+    // The tutorial: the dialogue overlay over a still city HUD, the 3D hotel to tap, and the arrow over it.
+    static readonly string NewbieLead = @"
+UIForNewMain/UIPanelManager                         tag=UIParent
+UIForNewMain/UIPanelManager/UIForNewbieLead         UIForNewbieLead
+  {OnlyButton,bantouming,backGround}                UIButton
+  zhishijiantou/zhishijiantou                       localScale=0,0,0 UIButton
+  Item                                              NewbieLeadItem
+  Item/lvbu                                         NewbieLvBu_Group
+  Item/meinv                                        NewbieMeiNv_Group
+  Item/pangbai                                      NewbiePangbai_Group
+  Item/wanjia                                       NewbieWanJia_Group
+  Item/zhangjiao                                    NewbieZhangJiao_Group
+UIForNewMain/UIPanelManager/UIMainForMyCountry
+  DownGroup/chuzheng            UIButton scriptWithMethodToInvoke=UIForNewMain/UIPanelManager/UIForNewbieLead methodToInvoke=OnBtn
+  mianbanGroup                  UIMainForNewbieLead
+  mianbanGroup/vipItem          VipItemForMyCountry
+  mianbanGroup/vipItem/{vip0,vip1,vip2,vip3,vip4,vip5,vip6,vip7,vip8,vip9}   CLEmptyGroup
+  mianbanGroup/zhenyingItem     ZhenyingItemForMyCountry
+  mianbanGroup/zhenyingItem/{hu,long}                                         CLEmptyGroup
+UICamera                        tag=UICamera Camera
+MainCamera                      tag=MainCamera Camera
+3DLabelForNewBie/3DLabelCamera  Camera
+  zhishijiantou
+MainForNewbieLead               tag=Main GameLogic MouseDispatcher MouseAnalyseForMyCountry mouseDispatcher=MainForNewbieLead
+WorldForNewbieLead/Plane        layer=Ground BoxCollider
+  Hotel                         layer=Build BoxCollider NewbieLeadHotel
+";
+
+    // Another player's city: the scene's GameLogic first (its UI scripts initialise in Awake), the HUD with the owner's panel,
+    // the 3D labels and the production/tax buttons the buildings look up, and the buildings to tap.
+    static readonly string OtherCountry = @"
+MsgManagerForOther              tag=Main UIForOther_MsgManager MouseDispatcher MouseAnalyseForMyCountry mouseDispatcher=MsgManagerForOther
+UIForMain/UIPanelManager        tag=UIParent
+UIForMain/UIPanelManager/UIMainForOtherCountry   tag=UIMain UIMainForOtherCountry
+  LabelGroup                    UIMainForOtherLabelGroup
+  OthermianbanGroup             UIForOther_mianbanGroup
+  OthermianbanGroup/vipItem     VipItemForMyCountry
+  OthermianbanGroup/vipItem/{vip0,vip1,vip2,vip3,vip4,vip5,vip6,vip7,vip8,vip9}   CLEmptyGroup
+  OthermianbanGroup/zhenyingItem                ZhenyingItemForMyCountry
+  OthermianbanGroup/zhenyingItem/{hu,long}      CLEmptyGroup
+UICamera                        tag=UICamera Camera
+MainCamera                      tag=MainCamera Camera
+3DLabelForOtherCountry/3DLabelCamera   Camera UIForOther_LabelManager
+  {BingYing,CeLueFu,ChengQiang,DianJiangTai,GuanFu,JianTa1,JianTa2,JiaoChang,KeZhan,MinJu,NongTian,YiGuan,LaoFang}   CLUILabel
+  {BingYing_Product,NongTian_Product,MinJu_Product,YiGuan_Product,GuanFu_Fight,wujiang/zhanlingrenname}            CLUILabel
+  {yinliang,shibing,liangcao,baixing,shangbing}/shou                                                                UIButton
+  wujiangtouxiang               UIButton
+  wujiangtouxiang/wujiangtouxiang                UIButton
+WorldForOtherCountry            tag=OtherCountry
+WorldForOtherCountry/Plane      layer=Ground BoxCollider
+  Goverment                     layer=Build BoxCollider UIForOther_Gover
+  FolkHouse                     layer=Build BoxCollider UIForOther_Folk
+  Hospital                      layer=Build BoxCollider UIForOther_Hospital
+  Cropland                      layer=Build BoxCollider UIForOther_Farm
+  Camp                          layer=Build BoxCollider UIForOther_Camp
+";
+
     static readonly Dictionary<string, string> Scenes = new Dictionary<string, string>
     {
         ["Logo"] = @"
@@ -52,6 +161,10 @@ UIParent/UIMainForLogin         UIMainForLogin
   zuoshangxinxiItem/qiehuanzhanghao       QieHuanZhangHao_Group
 Login                           tag=Main Login
 ",
+        ["ChuZheng"] = ChuZheng,
+        ["Battle"] = Battle,
+        ["NewbieLead"] = NewbieLead,
+        ["OtherCountry"] = OtherCountry,
         ["MyCountry"] = @"
 UIForMain/UIPanelManager        tag=UIParent
 UIForMain/UIPanelManager/UIMainForMyCountry   tag=UIMain UIMainForMyCountry
@@ -71,8 +184,13 @@ UIForMain/UIPanelManager/UIMainForMyCountry   tag=UIMain UIMainForMyCountry
   shoufangItem                  ShouFangItemForMyCountry
   shoufangItem/fang             FangGroupForMyCountry UIButton
   shoufangItem/shou             ShouGroupForMyCountry UIButton
+UIForMain/UIPanelManager/UIForJiantouLeadGroup                  UIForJiantouLeadGroup
+  UIForJiantouLeadItem                              UIForJiantouLeadItem
+  UIForJiantouLeadItem/{JiantouUp,JiantouDown,JiantouLeft,JiantouRight,JiantouEmpty}   CLEmptyGroup
+Leadmonitor                     Leadmonitor
 UICamera                        tag=UICamera Camera
-MainCamera                      tag=MainCamera Camera
+CameraLookPoint                 Rigidbody CameraLookPointContral
+CameraLookPoint/MainCamera      tag=MainCamera Camera CameraDisContral
 3DLabelForMyCountry/3DLabelCamera   Camera ShengJiDongHuaManager resourcesObject=3DLabelForMyCountry/3DLabelCamera/shengjidonghua
   shengjidonghua                localScale=0,0,0
   {GuanFu,GuanFuFight,GuanfuIcon,GF/GuanfuPic/guanfuPic,GF/GuanfuPic/guanfuName,JiaoChang,JiaochangIcon,KeZhan,ChengQiang,JianTa1,JianTa2}
@@ -80,7 +198,7 @@ MainCamera                      tag=MainCamera Camera
   {NongTian,NongtianIcon,NongTian_product/NongTian_product,YiGuan,YiguanIcon,YiGuan_product/YiGuan_product}
   {LaoFangPic1/Pic1,LaoFangPic2/Pic2,LaoFangPic3/Pic3}
 MainForMyCountry                tag=Main MainForMyCountry MouseDispatcher MouseAnalyseForMyCountry mouseDispatcher=MainForMyCountry
-WorldForMyCountry/Plane         layer=Ground BoxCollider
+WorldForMyCountry/Plane         layer=Ground BoxCollider PlaneForMyCountry lookPoint=CameraLookPoint
   Goverment                     layer=Build BoxCollider Government
   FolkHouse                     layer=Build BoxCollider FolkHouse
   Hospital                      layer=Build BoxCollider Hospital

@@ -57,7 +57,6 @@ public class UIForJuntuanZhanbaoGroup : CLUIGroup
 			else{
 			loadingData.msgList.Add(new NetFriend.friendVisit(otherID,0));
 				}
-			loadingData.msgList.Add(new NetFriend.friendVisit(otherID,0));
 				
 			SencesContral.Instance.LoadSence("OtherCountry",loadingData); //switch country
 			}

@@ -106,6 +106,13 @@ public class GameServer : IDisposable
         string file = cmd != null
             ? Path.Combine(repliesDir, relative, cmd + ".json")
             : Path.Combine(repliesDir, relative + ".json");
+        // One command answering several message classes by a field (subClick by subKind): <cmd>.<field>=<value>.json first.
+        foreach (string pair in body.Split('&'))
+            if (cmd != null && !pair.StartsWith("cmd=") && File.Exists(Path.Combine(repliesDir, relative, cmd + "." + pair + ".json")))
+            {
+                file = Path.Combine(repliesDir, relative, cmd + "." + pair + ".json");
+                break;
+            }
         bool found = File.Exists(file);
         Console.WriteLine(found ? "{0} {1}" : "{0} {1}  -> 404", path, body);
 

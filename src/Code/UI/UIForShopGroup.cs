@@ -107,6 +107,7 @@ public class UIForShop_Buy_Group : CLUIGroup
                 }
                 break;
             case POINTER_INFO.INPUT_EVENT.RELEASE:      //释放触发
+            case POINTER_INFO.INPUT_EVENT.TAP:
                 {
                     if (!firstPress)
                     {
@@ -176,6 +177,7 @@ public class UIForShop_Buy_Group : CLUIGroup
                 }
                 break;
             case POINTER_INFO.INPUT_EVENT.RELEASE:      //释放触发
+            case POINTER_INFO.INPUT_EVENT.TAP:
                 {
                     if (!firstPress)
                     {

@@ -614,7 +614,7 @@ public class NormalForGovern : CLUIGroup
 
         Load("UIWuJiang", "wujiang");
         GetSprite<CLUIBase>("wujiang").Initialize();
-        GetSprite<UIForWuJiang>("wujiang").SetWuJiangKaButton("chuzheng", this, "DoZhuFang");
+        GetSprite<UIForWuJiang>("wujiang").SetWuJiangKaButton("chuzheng", this, "DoCheFang");
     }
 
     private void DoCheFang()

@@ -184,6 +184,7 @@ public class UIForPay : CLUIGroup {
             {
                 m_nPageCount = netAnalysis.rmb.Length / 4 + 1;
             }
+            ShowJianTou(m_nPageNo);
         }
     }
 

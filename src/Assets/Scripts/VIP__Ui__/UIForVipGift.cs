@@ -83,6 +83,7 @@ public class UIForVipGift : CLUIPanel
         }
         else if (netAnalysis.flag == 0)
         {
+            countList = netAnalysis.countList;
             SetVIPButton();
             GetSprite<UIButton>("wupinkuang").transform.localScale = Vector3.zero;
             GameObject.Find("Item/yuanOne").transform.localScale = Vector3.zero;

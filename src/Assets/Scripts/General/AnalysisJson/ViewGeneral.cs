@@ -799,6 +799,7 @@ using GeneralView;
                 this.oldSkillIcon = System.String.Empty;
                 this.oldSkillName = System.String.Empty;
                 this.newSkillName = System.String.Empty;
+                this.oldSkillDescr = System.String.Empty;
                 skillIcon = new string[1];
                 skillIcon[0] = System.String.Empty;
                 skillBook = new SkillBook[1];

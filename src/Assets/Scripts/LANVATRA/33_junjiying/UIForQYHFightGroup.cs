@@ -69,6 +69,7 @@ public class UIForQYHFightGroup : CLUIGroup
     }
     private void OnHuiFang()
     {
+        EncounterContral.Playback();
     }
 
     public void SetInfo()

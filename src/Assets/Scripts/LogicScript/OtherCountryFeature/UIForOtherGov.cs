@@ -184,7 +184,7 @@ public class UIForOtherGov : CLUIGroup
     {
         if (netAnalysis.flag == 1)
         {
-            SencesContral.Instance.LoadSence("Battle");
+            SencesContral.Instance.LoadSence("Battle", null, true);
             GamePlayer.Instance.other.IsFight = true;
             if(netAnalysis.isRescue == 1)
             {
@@ -208,7 +208,7 @@ public class UIForOtherGov : CLUIGroup
         {
             if (GamePlayer.Instance.other.camp == -1)
             {
-                SencesContral.Instance.LoadSence("Battle");
+                SencesContral.Instance.LoadSence("Battle", null, true);
                 GamePlayer.Instance.other.IsFight = true;
             }
             if (m_nGovState == 0)
@@ -218,7 +218,7 @@ public class UIForOtherGov : CLUIGroup
             }
             else if (m_nGovState == 1)
             {
-                SencesContral.Instance.LoadSence("Battle");
+                SencesContral.Instance.LoadSence("Battle", null, true);
                 GamePlayer.Instance.other.IsFight = true;
                 if(netAnalysis.winType > 0)
                 {

@@ -38,7 +38,7 @@ public class MianbanGroupForMyCountry : CLUIGroup
         this.GetSprite<UIButton>("chongzi").methodToInvoke = "OnChongZi";
 
         this.GetSprite<UIButton>("touxiang").scriptWithMethodToInvoke = this;
-        this.GetSprite<UIButton>("touxiang").methodToInvoke = "OnTouXiang";
+        this.GetSprite<UIButton>("touxiang").methodToInvoke = "Ontouxiangkuang";
         StartCoroutine(Yield_Head(this.GetSprite<UIButton>("touxiang").gameObject));
 
         this.GetSprite<UIButton>("touxiangkuang").scriptWithMethodToInvoke = this;

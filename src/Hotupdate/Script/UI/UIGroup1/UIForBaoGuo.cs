@@ -281,7 +281,7 @@ public class UIForBaoGuo : CLUIPanel1
     {
         Load("UIForBaoGuo_queding_goumai_Group");
         GetSprite<UIForBaoGuo_queding_goumai_Group>("UIForBaoGuo_queding_goumai_Group").Initialize();
-        GetSprite<UIForBaoGuo_queding_goumai_Group>("UIForBaoGuo_queding_goumai_Group").Set_Info(netAnalysis,m_nkindId);
+        GetSprite<UIForBaoGuo_queding_goumai_Group>("UIForBaoGuo_queding_goumai_Group").Set_Info(netAnalysis,netAnalysis.m_nPageNo);
     }
 
 }

@@ -52,7 +52,7 @@ public class NormalGroupForJiaoChang : CLUIGroup {
 
 		if (netAnalysis.flag == 1)
 		{
-			GamePlayer.Instance.ground.cd_time = netAnalysis.cd_time + Time.realtimeSinceStartup;
+			GamePlayer.Instance.ground.cd_time = netAnalysis.cd_time;
 			needGold = netAnalysis.gold;
 			uiParent.GetSprite<XunLianGroupForJiaoChang>("XunLianGroup").SetXunLianWeiLabel(netAnalysis.usecount,netAnalysis.count);
 

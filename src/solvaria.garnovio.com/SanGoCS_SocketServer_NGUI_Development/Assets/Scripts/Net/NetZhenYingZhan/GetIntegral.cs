@@ -11,6 +11,8 @@ namespace NetZhenYingZhan
 		public GetIntegral (UIForZhenYingZhan script)
 		{
 			reason = string.Empty;
+			head = string.Empty;
+			name = string.Empty;
 			recvScript = script;
 			markList = new markList[1];
 			markList[0] = new markList();

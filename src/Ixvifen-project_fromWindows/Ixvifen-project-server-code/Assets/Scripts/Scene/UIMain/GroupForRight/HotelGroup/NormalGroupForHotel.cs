@@ -116,7 +116,7 @@ public class NormalGroupForHotel : CLUIGroup
 		if(netAnalysis.flag==1)
 		{					
 			GamePlayer.Instance.hotel.status = 1;
-			GamePlayer.Instance.hotel.cd_time = netAnalysis.remainTime;
+			GamePlayer.Instance.hotel.cd_time = netAnalysis.remainTime + Time.realtimeSinceStartup;
             GameObject.Find("Hotel").GetComponent<Hotel>().curHotelState = 1;
             GamePlayer.Instance.users.coin_num = netAnalysis.curCoin;
             GameObject.FindWithTag("UIMain").GetComponent<UIMainForMyCountry>().SetLabel();
