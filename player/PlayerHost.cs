@@ -85,8 +85,13 @@ public class PlayerHost
             Frame();
     }
 
+    // The network answers before the next frame, as on a quick connection, so a reply is read the frame after its request
+    // whatever the machine's speed.
     public void Frame()
     {
+        Stopwatch clock = Stopwatch.StartNew();
+        while (GamePlayer.Instance.analysisDict.Count > 0 && NetMessage.Instance.ReceiveMessage() == null && clock.ElapsedMilliseconds < 3000)
+            Thread.Sleep(1);
         Catch(EngineHost.RunFrame);
     }
 
@@ -112,15 +117,7 @@ public class PlayerHost
         for (int frame = 0; frame < MaxFrames && quiet < QuietFrames && clock.Elapsed < MaxWait; frame++)
         {
             Frame();
-            if (GamePlayer.Instance.analysisDict.Count == 0)
-            {
-                quiet++;
-            }
-            else
-            {
-                quiet = 0;
-                Thread.Sleep(2);
-            }
+            quiet = GamePlayer.Instance.analysisDict.Count == 0 ? quiet + 1 : 0;
         }
     }
 

@@ -159,7 +159,7 @@ public class GovernmentTests
     [Fact]
     public void UpgradeGarrisonAndResistAreRefusedWithTheirReasons()
     {
-        using Play play = Open(Status(("needUserLevel", "16")),
+        using Play play = Open(Status(("needUserLevel", "36")),
             ("sanguo/government/protect", "{ \"flag\": 0, \"reason\": 1, \"curSol\": 0, \"curLevelCoin\": 0, \"protectGeneralName\": \"\", \"protectGeneralPic\": \"\" }"),
             ("sanguo/government/resist", "{ \"flag\": 0, \"reason\": 2 }"));
         Assert.Contains("NormalGroup/shengji (disabled)", play.Screen);
@@ -172,7 +172,7 @@ public class GovernmentTests
         Assert.Equal(0, GamePlayer.Instance.government.protect_status);
         play.Do("click UIForWuJiang/guanbi");
 
-        Use(play, Status(("needUserLevel", "16"), ("protectStatus", "2"), ("genId", "2001")));
+        Use(play, Status(("needUserLevel", "36"), ("protectStatus", "2"), ("genId", "2001")));
         play.Do("click UIForGovernment/GlobalGroup/guanbi");
         play.Do("tap Goverment");
         play.Do("click fankang");
