@@ -210,8 +210,6 @@ public class PlayerHost
         foreach (string toast in toasts)
             sb.AppendLine("toast   " + toast);
         // Each different exception thrown since the last screen, with the top of its stack.
-        if (reported > EngineHost.Exceptions.Count)
-            reported = 0;
         List<Exception> thrown = EngineHost.Exceptions.Skip(reported).ToList();
         reported = EngineHost.Exceptions.Count;
         foreach (Exception e in thrown.GroupBy(e => e.GetType().Name + e.Message + e.StackTrace).Select(g => g.First()))

@@ -378,8 +378,6 @@ WorldForMyCountry/Plane         layer=Ground BoxCollider PlaneForMyCountry lookP
             float[] v = text.Split(',').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
             return new Vector3(v[0], v[1], v[2]);
         }
-        if (type.IsEnum)
-            return Enum.Parse(type, text);
         return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
     }
 }

@@ -40,16 +40,23 @@ public class ArenaTests
         play.NothingThrown();
     }
 
+    // The level gates of UIForJunJiYing, the camp war's and exploring's too.
     [Fact]
-    public void BelowTheirLevelsTheArenaQunYingHuiAndTheLegionAreRefused()
+    public void BelowTheirLevelsTheJunJiYingPanelsAreRefused()
     {
-        using Play play = Open("jingjichang", CityAtLevel(10));
+        using Play play = Open("zhenyingzhan", CityAtLevel(9));
+        Assert.Contains("toast   \"阵营战10级开启\"", play.Screen);
+        play.Do("click tanxian");
+        Assert.Contains("toast   \"探险功能25级开启\"", play.Screen);
+        play.Do("click jingjichang");
         Assert.Contains("toast   \"竞技场22级开启\"", play.Screen);
         play.Do("click qunyinghui");
         Assert.Contains("toast   \"群英会11级开启\"", play.Screen);
         play.Do("click zhengba");
         Assert.Contains("toast   \"军团争夺32级开启\"", play.Screen);
         Assert.True(play.Shows("UIForJunJiYing/jingjichang"));
+        Assert.Empty(play.Sent("/sanguo/camp"));
+        Assert.Empty(play.Sent("/sanguo/explore"));
         Assert.Empty(play.Sent("/sanguo/arena"));
         Assert.Empty(play.Sent("/sanguo/hero"));
         Assert.Empty(play.Sent("/sanguo/group"));
@@ -275,22 +282,6 @@ public class ArenaTests
         Assert.Equal("死亡兵力：60", play.Label("UIForJTFight/sunshi_label"));
         Assert.True(play.Shows("UIForJTFight/Item/wansheng"));
         Assert.Equal(9050, GamePlayer.Instance.users.sol_num);
-        play.NothingThrown();
-    }
-
-    [Fact]
-    public void ALoggedFightIsReplayedAndSaysSo()
-    {
-        using Play play = Open("jingjichang");
-        play.Do("click zhanbao");
-        play.Do("click UIForJJCZhanbao/huifang#3");
-        Assert.Contains("== Battle ==", play.Screen);
-        Assert.Equal(new[] { "cmd=main&rid=9003&type=3" }, play.Sent("/sanguo/replay"));
-
-        play.Do("click TiaoGuoZhanDou");
-        Assert.Equal("本场战役已回放结束!", play.Label("UIForJJCFight/huifang_label"));
-        Assert.False(play.Shows("UIForJJCFight/coin_Label"));
-        Assert.True(play.Shows("UIForJJCFight/Item/shengli"));
         play.NothingThrown();
     }
 

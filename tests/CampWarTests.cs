@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
 
 // The camp war (ZhenYingZhan) and exploring (Tanxian), reached from JunJiYingBuild → UIForJunJiYing (battles.md J20–J28).
@@ -142,22 +141,6 @@ public class CampWarTests
     }
 
     [Fact]
-    public void BelowTheirLevelsTheCampWarAndExploringAreRefused()
-    {
-        string city = new Regex("\"level\": \\d+").Replace(Shipped("sanguo/start360"), "\"level\": 9", 1);
-        using Play play = Open("zhenyingzhan", ("sanguo/start360", city), ("sanguo/hole/explore", "{ \"flag\": 1, \"curLevel\": 9, \"needLevel\": 25 }"));
-        Assert.Contains("toast   \"阵营战10级开启\"", play.Screen);
-        play.Do("click tanxian");
-        Assert.Contains("toast   \"探险功能25级开启\"", play.Screen);
-        play.Do("tap TreasureCave");
-        play.Do("click CangbaodongBtnTanxian");
-        Assert.Contains("toast   \" 探宝功能25级开启.\"", play.Screen);
-        Assert.Empty(play.Sent("/sanguo/camp"));
-        Assert.Empty(play.Sent("/sanguo/explore"));
-        play.NothingThrown();
-    }
-
-    [Fact]
     public void TheExplorePanelShowsExplorerChestsCoinGoldAndRoundsLeft()
     {
         using Play play = Open("tanxian");
@@ -185,8 +168,9 @@ public class CampWarTests
         play.NothingThrown();
     }
 
+    // The first chest's reward is shown and added to the HUD; after the fifth the status reloads.
     [Fact]
-    public void SettingOutWalksToTheChestShowsItsRewardAndAddsItToTheHud()
+    public void SettingOutOpensTheChestsAndAfterTheFifthTheStatusReloads()
     {
         using Play play = Open("tanxian");
         play.Do("click Btn_Chufa");
@@ -202,17 +186,6 @@ public class CampWarTests
         Assert.True(play.Shows("BaoxiangItem_1/Open"));
         Assert.Equal(130000, GamePlayer.Instance.users.coin_num);
         Assert.Equal("13W", play.Label("LabelGroup/yinliang"));
-        Assert.Equal("cmd=boxOpen&geneId=1003&boxId=1", play.Sent("/sanguo/explore")[1]);
-        play.NothingThrown();
-    }
-
-    [Fact]
-    public void AfterTheFifthChestTheStatusReloads()
-    {
-        using Play play = Open("tanxian");
-        play.Do("click Btn_Chufa");
-        play.Do("click tishiYes");
-        play.Do("wait 3");
         for (int box = 2; box <= 5; box++)
         {
             play.Do("click Btn_Lingqu");

@@ -409,6 +409,9 @@ public class CampaignTests
         Assert.Contains("== MyCountry ==", play.Screen);
         Assert.Equal(3, GamePlayer.Instance.lastEncounter.force.final);
         Assert.True(play.Shows("UIForJJCFight/huifang"));
+        Assert.Equal("本场战役已回放结束!", play.Label("UIForJJCFight/huifang_label"));
+        Assert.False(play.Shows("UIForJJCFight/coin_Label"));
+        Assert.True(play.Shows("UIForJJCFight/Item/wansheng"));
         play.NothingThrown();
     }
 

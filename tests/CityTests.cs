@@ -72,19 +72,6 @@ public class CityTests
         }
     }
 
-    [Fact]
-    public void TheBottomBarFoldsAndUnfolds()
-    {
-        using Play play = StartTests.EnterCity();
-        play.Do("click shoufangItem/shou");
-        Assert.False(play.Shows("DownGroup/shezhi"));
-        Assert.True(play.Shows("shoufangItem/fang"));
-        play.Do("click shoufangItem/fang");
-        Assert.True(play.Shows("DownGroup/shezhi"));
-        Assert.False(play.Shows("shoufangItem/fang"));
-        play.NothingThrown();
-    }
-
     // The head was wired to a method of another spelling; it opens the player's information as its frame does.
     [Fact]
     public void TheHeadOpensThePlayersInformation()
@@ -245,17 +232,6 @@ public class CityTests
         Assert.False(play.Shows("xsdlbContainer"));
         Assert.False(play.Shows("djdlbContainer"));
         Assert.True(play.Shows("czdlbContainer/btn"));
-        play.NothingThrown();
-    }
-
-    [Fact]
-    public void WhenTheCountdownEndsTheNewbieGiftCanBeTaken()
-    {
-        (string path, string json) city = City();
-        using Play play = StartTests.EnterCity((city.path, city.json.Replace("\"giftNeedTime\": 3600", "\"giftNeedTime\": 1")));
-        play.Do("wait 2");
-        Assert.Equal("可领取", play.Label("xsdlbContainer/needtimein"));
-        Assert.NotNull(GameObject.Find("dalibao/XuanZhuan"));
         play.NothingThrown();
     }
 

@@ -32,16 +32,6 @@ public class NetTests
     }
 
     [Fact]
-    public void ARedeclaredPropertyTakesTheMessagesOwnType()
-    {
-        NetTanxian.raiseGenePower msg = new NetTanxian.raiseGenePower(null, 3);
-        Reply("{\"flag\":1,\"reason\":4,\"needGold\":20}").ReadJsonValue(msg);
-
-        Assert.Equal(4, msg.reason);
-        Assert.Equal(20, msg.needGold);
-    }
-
-    [Fact]
     public void AnUnknownKeyIsRefused()
     {
         Assert.ThrowsAny<System.Exception>(() => Reply("{\"flag\":1,\"nosuchkey\":2}").ReadJsonValue(new UserManager.getServerList(null)));

@@ -28,13 +28,13 @@ public class NewbieTests
             play.Do("click " + button);
     }
 
+    // The dialogue advances; step 8 plays Lü Bu against Zhang Jiao in the Battle scene and the tutorial goes on at step 9.
     [Fact]
-    public void ANewPlayerLandsInTheTutorialAndItsDialogueAdvances()
+    public void ANewPlayersDialogueAdvancesToTheScriptedFightAndComesBackAtStepNine()
     {
         using Play play = EnterTutorial(0);
         Assert.Contains("== NewbieLead ==", play.Screen);
         Assert.StartsWith("东汉末年，天下大乱", play.Label("pangbai/pangbai_Label"));
-
         play.Do("click OnlyButton");
         Assert.StartsWith("然一日晌午", play.Label("pangbai/pangbai_Label"));
         play.Do("click OnlyButton");
@@ -44,16 +44,7 @@ public class NewbieTests
         Assert.StartsWith("吕布：", play.Label("lvbu/lvbu_Label"));
         play.Do("click OnlyButton");
         Assert.StartsWith("张角：", play.Label("zhangjiao/zhangjiao_Label"));
-        Assert.Empty(play.Sent("/sanguo/battle"));
-        play.NothingThrown();
-    }
-
-    // Step 8 plays Lü Bu against Zhang Jiao in the Battle scene and the tutorial goes on at step 9.
-    [Fact]
-    public void StepEightPlaysTheScriptedFightAndComesBackAtStepNine()
-    {
-        using Play play = EnterTutorial(0);
-        Press(play, "OnlyButton", 8);
+        Press(play, "OnlyButton", 4);
 
         Assert.Contains("== Battle ==", play.Screen);
         Assert.Equal("吕布", play.Label("VSZuo/xingming"));
@@ -71,8 +62,9 @@ public class NewbieTests
     }
 
     // Step 16 leaves the screen to the city; the hotel shows the fixed recruit, and its second press goes on at step 17.
+    // Step 18 points at the expedition button; pressing it enters the first instance and asks for the guide.
     [Fact]
-    public void TheHotelStepShowsTheFixedRecruit()
+    public void TheHotelStepShowsTheFixedRecruitAndTheLastStepEntersTheFirstInstance()
     {
         using Play play = EnterTutorial(1);
         Assert.StartsWith("张角：", play.Label("zhangjiao/zhangjiao_Label"));
@@ -89,21 +81,10 @@ public class NewbieTests
         Assert.True(play.Shows("Wujiangka/zhenying/wei"));
         Assert.True(play.Shows("Wujiangka/WuJiangKaItem/2"));
         Assert.False(play.Shows("UIForNewbieHotel/zhishijiantou/zhishijiantou"));
-
         play.Do("click UIForNewbieHotel/OnlyButton");
         Assert.False(play.Shows("UIForNewbieHotel/OnlyButton"));
         Assert.StartsWith("妹子：你既然来到了这乱世", play.Label("meinv/meinv_Label"));
-        play.NothingThrown();
-    }
 
-    // Step 18 points at the expedition button; pressing it enters the first instance and asks for the guide.
-    [Fact]
-    public void TheLastStepEntersTheFirstInstanceAndLoadsTheGuide()
-    {
-        using Play play = EnterTutorial(1);
-        Press(play, "OnlyButton", 7);
-        play.Do("tap Hotel");
-        Press(play, "UIForNewbieHotel/OnlyButton", 2);
         play.Do("click OnlyButton");
         Assert.True(play.Shows("UIForNewbieLead/zhishijiantou/zhishijiantou"));
         Assert.Equal(-100, GameObject.Find("DownGroup/chuzheng").transform.localPosition.z);

@@ -45,6 +45,8 @@ public class StartTests
         Assert.Single(play.Sent("/common/login/checkUser"));
         Assert.Equal("您好!刘玄德", play.Label("user_Label"));
         Assert.Contains("toast   \"登陆成功！请开始游戏\"", play.Screen);
+        play.Do("wait 3");
+        Assert.DoesNotContain("toast", play.Screen);
     }
 
     [Fact]
@@ -152,20 +154,8 @@ public class StartTests
     [Fact]
     public void AFailedStartShowsTheLoginFailure()
     {
-        using Play play = new Play(("sanguo/start360", "{\"flag\":0}"));
-        play.Do("click kaishiyouxi");
-        play.Do("click kaishiyouxi");
+        using Play play = EnterCity(("sanguo/start360", "{\"flag\":0}"));
         Assert.Contains("== Login ==", play.Screen);
         Assert.True(play.Shows("UIForDengLuShiBai/queding"));
-    }
-
-    [Fact]
-    public void ToastsGoAfterThreeSeconds()
-    {
-        using Play play = new Play();
-        play.Do("click kaishiyouxi");
-        Assert.Contains("toast   \"登陆成功！请开始游戏\"", play.Screen);
-        play.Do("wait 3");
-        Assert.DoesNotContain("toast", play.Screen);
     }
 }

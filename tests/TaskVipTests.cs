@@ -232,7 +232,7 @@ public class TaskVipTests
         play.NothingThrown();
     }
 
-    // The newbie gift counts down from start360's giftNeedTime, then asks for the gift; the last one removes the container.
+    // The newbie gift counts down from start360's giftNeedTime (the HUD's to "可领取"), then asks for the gift; the last one removes the container.
     [Fact]
     public void TheNewbieGiftComesWhenTheCountdownEnds()
     {
@@ -244,6 +244,8 @@ public class TaskVipTests
 
         play.Do("wait 3");
         Assert.Equal(new[] { "cmd=main" }, play.Sent("/sanguo/newer_gift"));
+        Assert.Equal("可领取", play.Label("xsdlbContainer/needtimein"));
+        Assert.NotNull(GameObject.Find("dalibao/XuanZhuan"));
         Assert.Equal("铜币*5000", play.Label("NewGiftKa/name#2"));
         play.Do("click lingqi");
         Assert.Contains("toast   \"恭喜你获得元宝 * 10\"", play.Screen);

@@ -1,4 +1,4 @@
-// Stands in for EZ GUI's EZAnimation: one running animation of a subject (fade of its sprite, scale or translation) from a start to an end value.
+// Stands in for EZ GUI's EZAnimation: one running animation of a subject (fade of its sprite, or scale) from a start to an end value.
 using UnityEngine;
 
 public class EZAnimation
@@ -7,7 +7,6 @@ public class EZAnimation
 	{
 		FadeSprite,
 		Scale,
-		Translate,
 	}
 
 	public enum EASING_TYPE
@@ -67,9 +66,6 @@ public class EZAnimation
 				break;
 			case ANIM_TYPE.Scale:
 				subject.transform.localScale = parms.vec + (parms.vec2 - parms.vec) * f;
-				break;
-			case ANIM_TYPE.Translate:
-				subject.transform.localPosition = parms.vec + (parms.vec2 - parms.vec) * f;
 				break;
 		}
 	}

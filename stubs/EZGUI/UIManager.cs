@@ -12,16 +12,11 @@ public class UIManager : MonoBehaviour
 		get
 		{
 			if (s_Instance == null)
-			{
-				s_Instance = (UIManager)FindObjectOfType(typeof(UIManager));
-				if (s_Instance == null)
-					s_Instance = new GameObject("UIManager").AddComponent<UIManager>();
-			}
+				s_Instance = new GameObject("UIManager").AddComponent<UIManager>();
 			return s_Instance;
 		}
 	}
 
-	// The UI camera: the one on the object tagged UICamera.
 	public Camera rayCamera
 	{
 		get

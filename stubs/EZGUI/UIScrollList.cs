@@ -89,28 +89,6 @@ public class UIScrollList : MonoBehaviour
 		PositionItems();
 	}
 
-	// A person drags the list from one screen point to another and lets go.
-	public void Drag(Vector3 from, Vector3 to)
-	{
-		POINTER_INFO ptr = new POINTER_INFO();
-		ptr.evt = POINTER_INFO.INPUT_EVENT.DRAG;
-		ptr.origPos = from;
-		ptr.devicePos = to;
-
-		float scrollable = ContentLength() - ViewLength();
-		if (scrollable > 0)
-		{
-			float moved = orientation == ORIENTATION.HORIZONTAL ? from.x - to.x : to.y - from.y;
-			ScrollListTo(scrollPos + moved / scrollable);
-		}
-		if (listmovingdelegate != null)
-			listmovingdelegate(this, ptr);
-
-		ptr.evt = POINTER_INFO.INPUT_EVENT.RELEASE;
-		if (listendmoveddelegate != null)
-			listendmoveddelegate();
-	}
-
 	float ViewLength()
 	{
 		return orientation == ORIENTATION.HORIZONTAL ? viewableArea.x : viewableArea.y;

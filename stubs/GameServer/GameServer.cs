@@ -141,11 +141,8 @@ public class GameServer : IDisposable
 
     public void Stop()
     {
-        if (listener == null)
-            return;
         listener.Close();
         thread.Join();
-        listener = null;
     }
 
     public void Dispose()

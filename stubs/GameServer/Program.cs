@@ -20,13 +20,6 @@ static class Program
         GameServer server = new GameServer(replies);
         server.Start(port);
         Console.WriteLine("game server stand-in on {0}, replies from {1}", server.Url, replies);
-
-        // A parent that pipes stdin stops the server by closing it; otherwise it runs until killed.
-        string stdin = OperatingSystem.IsLinux() ? new FileInfo("/proc/self/fd/0").LinkTarget : null;
-        if (stdin != null && stdin.StartsWith("pipe:"))
-            Console.In.ReadToEnd();
-        else
-            Thread.Sleep(Timeout.Infinite);
-        server.Stop();
+        Thread.Sleep(Timeout.Infinite);
     }
 }

@@ -21,13 +21,10 @@ namespace UnityEngine
             return op;
         }
 
-        // The host reads these: the last URL opened, and whether the game asked to quit.
-        internal static string openedUrl;
         internal static bool quitRequested;
 
         public static void OpenURL(string url)
         {
-            openedUrl = url;
             Debug.Log("OpenURL " + url);
         }
 

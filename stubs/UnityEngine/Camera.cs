@@ -1,14 +1,12 @@
 // Stands in for Unity's Camera: the main camera and screen/world conversions as plain arithmetic.
-using System;
 using System.Linq;
 
 namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        public bool orthographic = true;
-        public float orthographicSize = 5f;
-        public float fieldOfView = 60f;
+        // Every camera is orthographic, 5 world units from the centre of the screen to its top.
+        const float OrthographicSize = 5f;
 
         public static Camera main
         {
@@ -28,16 +26,11 @@ namespace UnityEngine
 
         public float aspect = (float)Screen.width / Screen.height;
 
-        // World units per pixel at the given distance in front of the camera.
-        float UnitsPerPixel(float depth)
-        {
-            float halfHeight = orthographic ? orthographicSize : depth * (float)Math.Tan(fieldOfView * Math.PI / 360.0);
-            return 2f * halfHeight / Screen.height;
-        }
+        static float UnitsPerPixel { get { return 2f * OrthographicSize / Screen.height; } }
 
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
-            float k = UnitsPerPixel(p.z);
+            float k = UnitsPerPixel;
             Vector3 local = new Vector3((p.x - Screen.width / 2f) * k, (p.y - Screen.height / 2f) * k, p.z);
             return transform.position + transform.rotation * local;
         }
@@ -45,16 +38,14 @@ namespace UnityEngine
         public Vector3 WorldToScreenPoint(Vector3 p)
         {
             Vector3 local = Quaternion.Inverse(transform.rotation) * (p - transform.position);
-            float k = UnitsPerPixel(local.z);
+            float k = UnitsPerPixel;
             return new Vector3(local.x / k + Screen.width / 2f, local.y / k + Screen.height / 2f, local.z);
         }
 
         public Ray ScreenPointToRay(Vector3 p)
         {
             Vector3 forward = transform.rotation * Vector3.forward;
-            Ray ray = orthographic
-                ? new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, 0)), forward)
-                : new Ray(transform.position, ScreenToWorldPoint(new Vector3(p.x, p.y, 1)) - transform.position);
+            Ray ray = new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, 0)), forward);
             ray.camera = this;
             return ray;
         }

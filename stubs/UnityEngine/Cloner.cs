@@ -81,18 +81,8 @@ namespace UnityEngine
 
     internal static class Cloner
     {
-        internal static Object Clone(Object original)
+        internal static GameObject Clone(GameObject source)
         {
-            GameObject go = original as GameObject;
-            Component comp = original as Component;
-            if (go == null && comp == null)
-            {
-                Object copy = (Object)Activator.CreateInstance(original.GetType(), true);
-                Serializer.CopyFields(original, copy, new Dictionary<Object, Object>());
-                copy.name = original.name;
-                return copy;
-            }
-            GameObject source = go ?? comp.gameObject;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             GameObject clone = CloneTree(source.transform, null, map);
             clone.name = source.name + "(Clone)";
@@ -102,7 +92,7 @@ namespace UnityEngine
                 if (pair.Key is Component && !(pair.Key is Transform))
                     Serializer.CopyFields(pair.Key, pair.Value, map);
             Runtime.WakeSubtree(clone);
-            return go != null ? clone : map[comp];
+            return clone;
         }
 
         static GameObject CloneTree(Transform t, Transform parent, Dictionary<Object, Object> map)

@@ -1,6 +1,4 @@
 // Stands in for Unity's Component and Behaviour: the parts attached to a GameObject.
-using System;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -13,28 +11,18 @@ namespace UnityEngine
         internal override string GetName() { return go.name; }
         internal override void SetName(string value) { go.name = value; }
 
-        public string tag
-        {
-            get { return go.tag; }
-            set { go.tag = value; }
-        }
-
         public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return go.GetComponent(type); }
         public Component GetComponent(string type) { return go.GetComponent(type); }
         public T GetComponentInChildren<T>() where T : Component { return go.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return go.GetComponentsInChildren<T>(includeInactive); }
 
         public Renderer renderer { get { return go.renderer; } }
-        public Collider collider { get { return go.collider; } }
         public Animation animation { get { return go.animation; } }
         public Camera camera { get { return go.camera; } }
         public Rigidbody rigidbody { get { return go.rigidbody; } }
 
         public void SendMessage(string methodName) { go.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
         public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { go.SendMessageUpwards(methodName, value, options); }
     }
 

@@ -1,4 +1,4 @@
-// Stands in for Unity's devices and platform: Animation, AudioSource and AudioClip, Handheld movies, iPhoneSettings, SystemInfo, AndroidJava*.
+// Stands in for Unity's devices and platform: Animation, AudioSource, Handheld movies, iPhoneSettings, SystemInfo, AndroidJava*.
 // They record their state and show or play nothing.
 namespace UnityEngine
 {
@@ -19,11 +19,7 @@ namespace UnityEngine
         public void CrossFade(string animationName) { playing = animationName; }
 
         public void CrossFadeQueued(string animationName) { queued = animationName; }
-
-        public void Stop() { playing = null; }
     }
-
-    public class AudioClip : Object { }
 
     public class AudioSource : Behaviour
     {
@@ -35,11 +31,8 @@ namespace UnityEngine
 
     public static class Handheld
     {
-        internal static string lastMovie;
-
         public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode)
         {
-            lastMovie = path;
             return true;
         }
     }

@@ -5,21 +5,19 @@
 //                     Objects made inside it get Awake once it returns, as when Unity loads a scene.
 //   RunFrame()        one frame: pending Start, FixedUpdate steps, Update, Invoke timers, coroutines, LateUpdate,
 //                     end-of-frame destroys and level loads; then the clock advances 1/30 s and the frame's input is cleared.
-//   LoadLevel(name)   loads a level now (what the end of a frame does after Application.LoadLevel).
 //   Reset()           destroys everything (kept roots too) and clears PlayerPrefs, level name, time, input and loaded assets.
 //   ResourcesPath     folder holding the <path>.prefab views; default <app folder>/Resources.
 //   MarkEditorMade(go)  go and its current subtree stand for editor-made objects (DESIGN.md): transform.Find makes missing
 //                     children, GetComponent adds the clear choice, public string/array/List fields start empty.
 //                     Outside the scene builder, mark before adding components so the defaults are in before Awake.
 //   AllObjects        every live scene object, inactive ones included.
-//   SetMouse(position, button0Down), PressKey(key), SetTouches(touches), SetAxis(name, value): input for the coming frame.
+//   SetMouse(position, button0Down), PressKey(key), SetAxis(name, value): input for the coming frame.
 //   RaycastTarget     what Physics.Raycast hits while set: rays from Camera.main (or made by code) meet it when the mask
 //                     allows its layer (LayerMask.NameToLayer: Ground 8, Build 9); rays from other cameras meet nothing.
 //   Exceptions        what scripts threw into the engine (Awake, Start, Update, coroutines, Invoke, SendMessage...):
 //                     logged to standard error and kept here, as Unity logs them and goes on.
-//   OpenedUrl, QuitRequested, LastMovie: what Application.OpenURL / Quit and Handheld.PlayFullScreenMovie were last asked.
-//   Camera.orthographic/orthographicSize/fieldOfView: set by the host for the conversions (defaults: orthographic, size 5);
-//   the screen is Screen.width x Screen.height (960 x 640).
+//   QuitRequested: whether Application.Quit was called.
+//   Cameras are orthographic, size 5, for the conversions; the screen is Screen.width x Screen.height (960 x 640).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,17 +33,13 @@ namespace UnityEngine
 
         public static void RunFrame() { Runtime.RunFrame(); }
 
-        public static void LoadLevel(string name) { Runtime.LoadLevelNow(name); }
-
         public static void Reset()
         {
             Runtime.Reset();
             Resources.UnloadUnusedAssets();
             PlayerPrefs.DeleteAll();
             Application.loadedLevelName = "";
-            Application.openedUrl = null;
             Application.quitRequested = false;
-            Handheld.lastMovie = null;
             Time.Reset();
             Input.Reset();
             RaycastTarget = null;
@@ -71,16 +65,8 @@ namespace UnityEngine
 
         public static void PressKey(KeyCode key) { Input.keys.Add(key); }
 
-        public static void SetTouches(params Touch[] touches)
-        {
-            Input.touches.Clear();
-            Input.touches.AddRange(touches);
-        }
-
         public static void SetAxis(string axisName, float value) { Input.axes[axisName] = value; }
 
-        public static string OpenedUrl { get { return Application.openedUrl; } }
         public static bool QuitRequested { get { return Application.quitRequested; } }
-        public static string LastMovie { get { return Handheld.lastMovie; } }
     }
 }

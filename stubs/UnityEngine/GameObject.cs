@@ -17,14 +17,7 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name) : this(name, false) { }
-
-        public GameObject(string name, params Type[] components) : this(name, false)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         internal GameObject(string name, bool asset)
         {
@@ -40,7 +33,6 @@ namespace UnityEngine
 
         // Prefab assets (what Resources.Load returns) are not in the scene: no lifecycle, not found by Find.
         internal bool IsAsset { get { return transform.root.gameObject.asset; } }
-        internal bool IsEditorMade { get { return editorMade; } }
 
         internal bool activeSelf { get { return activeFlag; } }
 
@@ -103,26 +95,22 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponentsInChildren<T>() where T : Component { return GetComponentsInChildren<T>(false); }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
+        public T[] GetComponentsInChildren<T>() where T : Component
         {
             List<T> found = new List<T>();
             foreach (Transform t in Runtime.Subtree(transform))
-                if (includeInactive || t.gameObject.activeInHierarchy)
+                if (t.gameObject.activeInHierarchy)
                     found.AddRange(t.gameObject.components.OfType<T>());
             return found.ToArray();
         }
 
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
-        public Collider collider { get { return GetComponent<Collider>(); } }
         public Animation animation { get { return GetComponent<Animation>(); } }
         public Camera camera { get { return GetComponent<Camera>(); } }
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {

@@ -66,7 +66,6 @@ namespace UnityEngine
     {
         public float x, y, width, height;
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-        public override string ToString() { return string.Format("(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height); }
     }
 
     // Rotations behind Transform's Euler angles (the game never names a quaternion).
@@ -100,7 +99,6 @@ namespace UnityEngine
                 double ez = Math.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z));
                 return new Vector3(Deg(ex), Deg(ey), Deg(ez));
             }
-            set { this = Euler(value); }
         }
 
         static float Deg(double rad)
@@ -126,11 +124,6 @@ namespace UnityEngine
             Quaternion r = q * new Quaternion(v.x, v.y, v.z, 0) * Inverse(q);
             return new Vector3(r.x, r.y, r.z);
         }
-
-        public static bool operator ==(Quaternion a, Quaternion b) { return a.x == b.x && a.y == b.y && a.z == b.z && a.w == b.w; }
-        public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
-        public override bool Equals(object o) { return o is Quaternion && this == (Quaternion)o; }
-        public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
     }
 
     public static class Mathf

@@ -1,6 +1,4 @@
 // Stands in for Unity's UnityEngine.Object: names, Destroy at the end of the frame, Instantiate, DontDestroyOnLoad, Unity's null semantics.
-using System;
-
 namespace UnityEngine
 {
     public class Object
@@ -32,16 +30,8 @@ namespace UnityEngine
             if (go != null) go.transform.root.gameObject.keptOnLoad = true;
         }
 
-        public static Object Instantiate(Object original) { return Cloner.Clone(original); }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            foreach (GameObject go in Runtime.SceneObjects())
-                if (go.activeInHierarchy)
-                    foreach (Component c in go.components)
-                        if (type.IsInstanceOfType(c)) return c;
-            return null;
-        }
+        // The game instantiates GameObjects only.
+        public static Object Instantiate(Object original) { return Cloner.Clone((GameObject)original); }
 
         internal static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
 

@@ -1,16 +1,14 @@
 // Stands in for Unity's prefab assets: builds a prefab from its plain-text view (shared/DESIGN.md "Prefab views"), or a blank one.
 //
 // One object a line: its path from the root ("." is the root), then component class names, each followed by
-// field=value pairs for it (pairs before any component set the GameObject's or its Transform's members).
-// Values: text (in "quotes" when it holds spaces), numbers, true/false, enum names, x,y[,z[,w]] for vectors and colours,
-// a,b,c for arrays, and a path in the prefab for a reference to its GameObject, Transform or component.
+// field=value pairs for it (pairs before any component set its Transform's fields).
+// Values: numbers, enum names, x,y,z for vectors, and a path in the prefab for a reference to a component.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 
 namespace UnityEngine
 {
@@ -32,10 +30,9 @@ namespace UnityEngine
             List<Action> references = new List<Action>();
             foreach (string line in File.ReadAllLines(file))
             {
-                List<string> tokens = Regex.Matches(line, "[^\\s\"=]+=\"[^\"]*\"|\"[^\"]*\"|\\S+").Cast<Match>().Select(m => m.Value).ToList();
-                if (tokens.Count == 0 || tokens[0].StartsWith("#")) continue;
-                Transform at = tokens[0] == "." ? root.transform : root.transform.Find(tokens[0]);
-                object target = at.gameObject;
+                string[] tokens = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                Transform at = Child(root, tokens[0]);
+                object target = at;
                 foreach (string token in tokens.Skip(1))
                 {
                     int eq = token.IndexOf('=');
@@ -46,7 +43,7 @@ namespace UnityEngine
                         target = at.gameObject.AddComponent(type);
                         continue;
                     }
-                    Set(target, at, token.Substring(0, eq), token.Substring(eq + 1).Trim('"'), root, references);
+                    Set(target, token.Substring(0, eq), token.Substring(eq + 1), root, references);
                 }
             }
             foreach (Action link in references) link();
@@ -57,30 +54,24 @@ namespace UnityEngine
         static string FindFile(string path)
         {
             string dir = EngineHost.ResourcesPath;
-            if (!Directory.Exists(dir)) return null;
             string wanted = (path + ".prefab").Replace('\\', '/');
             return Directory.EnumerateFiles(dir, "*.prefab", SearchOption.AllDirectories)
                 .FirstOrDefault(f => string.Equals(Path.GetRelativePath(dir, f).Replace('\\', '/'), wanted, StringComparison.OrdinalIgnoreCase));
         }
 
-        static void Set(object target, Transform at, string member, string text, GameObject root, List<Action> references)
+        static Transform Child(GameObject root, string path)
         {
-            object owner = target;
-            FieldInfo field = FindField(owner.GetType(), member);
-            PropertyInfo prop = field == null ? owner.GetType().GetProperty(member, Members) : null;
-            if (field == null && prop == null && target is GameObject)
-            {
-                owner = at;
-                field = FindField(typeof(Transform), member);
-                prop = field == null ? typeof(Transform).GetProperty(member, Members) : null;
-            }
-            if (field == null && prop == null) throw new InvalidDataException("no member " + member + " on " + target.GetType().Name);
-            Type type = field != null ? field.FieldType : prop.PropertyType;
-            Action<object> assign = v => { if (field != null) field.SetValue(owner, v); else prop.SetValue(owner, v); };
-            if (typeof(Object).IsAssignableFrom(type))
-                references.Add(() => assign(Reference(root, text, type)));
+            return path == "." ? root.transform : root.transform.Find(path);
+        }
+
+        static void Set(object target, string member, string text, GameObject root, List<Action> references)
+        {
+            FieldInfo field = FindField(target.GetType(), member);
+            if (field == null) throw new InvalidDataException("no field " + member + " on " + target.GetType().Name);
+            if (typeof(Object).IsAssignableFrom(field.FieldType))
+                references.Add(() => field.SetValue(target, Child(root, text).gameObject.GetComponent(field.FieldType)));
             else
-                assign(Parse(text, type));
+                field.SetValue(target, Parse(text, field.FieldType));
         }
 
         static FieldInfo FindField(Type type, string name)
@@ -93,29 +84,13 @@ namespace UnityEngine
             return null;
         }
 
-        static object Reference(GameObject root, string path, Type type)
-        {
-            Transform t = path == "." ? root.transform : root.transform.Find(path);
-            if (type == typeof(GameObject)) return t.gameObject;
-            if (type == typeof(Transform)) return t;
-            return t.gameObject.GetComponent(type);
-        }
-
         static object Parse(string text, Type type)
         {
-            if (type == typeof(string)) return text;
-            if (type.IsEnum) return Enum.Parse(type, text, true);
-            float[] n = type.IsValueType && type.Assembly == typeof(Object).Assembly
-                ? text.Split(',').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray() : null;
-            if (type == typeof(Vector3)) return new Vector3(n[0], n[1], n.Length > 2 ? n[2] : 0);
-            if (type == typeof(Vector2)) return new Vector2(n[0], n[1]);
-            if (type == typeof(Color)) return new Color(n[0], n[1], n[2], n.Length > 3 ? n[3] : 1);
-            if (type.IsArray)
+            if (type.IsEnum) return Enum.Parse(type, text);
+            if (type == typeof(Vector3))
             {
-                string[] parts = text.Length == 0 ? new string[0] : text.Split(',');
-                Array a = Array.CreateInstance(type.GetElementType(), parts.Length);
-                for (int i = 0; i < parts.Length; i++) a.SetValue(Parse(parts[i], type.GetElementType()), i);
-                return a;
+                float[] n = text.Split(',').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+                return new Vector3(n[0], n[1], n[2]);
             }
             return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }

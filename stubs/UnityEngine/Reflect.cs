@@ -91,7 +91,7 @@ namespace UnityEngine
         {
             if (types == null)
             {
-                try { AppDomain.CurrentDomain.Load("Assembly-CSharp"); } catch (System.IO.FileNotFoundException) { }
+                AppDomain.CurrentDomain.Load("Assembly-CSharp");
                 types = new List<Type>();
                 foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
                 {

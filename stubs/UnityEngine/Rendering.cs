@@ -3,7 +3,6 @@ namespace UnityEngine
 {
     public class Renderer : Component
     {
-        public bool enabled = true;
         Material mat;
 
         public Material material
@@ -15,8 +14,6 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Color color = Color.white;
-        public Texture mainTexture;
         public Vector2 mainTextureOffset = Vector2.zero;
         public Vector2 mainTextureScale = Vector2.one;
         public void SetTextureScale(string propertyName, Vector2 scale)
@@ -30,32 +27,10 @@ namespace UnityEngine
         }
     }
 
-    public class Texture : Object
+    public class Texture2D : Object
     {
-        public int width;
-        public int height;
-    }
+        public Texture2D(int width, int height) { }
 
-    public class Texture2D : Texture
-    {
-        public Texture2D(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-        }
-
-        internal byte[] data;
-
-        // Reads the size from a PNG header; the pixels are kept as they came.
-        public bool LoadImage(byte[] bytes)
-        {
-            data = bytes;
-            if (bytes.Length >= 24 && bytes[1] == 'P' && bytes[2] == 'N' && bytes[3] == 'G')
-            {
-                width = bytes[16] << 24 | bytes[17] << 16 | bytes[18] << 8 | bytes[19];
-                height = bytes[20] << 24 | bytes[21] << 16 | bytes[22] << 8 | bytes[23];
-            }
-            return bytes.Length > 0;
-        }
+        public bool LoadImage(byte[] bytes) { return bytes.Length > 0; }
     }
 }

@@ -1,4 +1,4 @@
-// Stands in for Unity's Resources: case-insensitive asset paths; prefabs from the .prefab views or blank, placeholder art and sound.
+// Stands in for Unity's Resources: case-insensitive asset paths; prefabs from the .prefab views or blank, placeholder textures.
 using System;
 using System.Collections.Generic;
 
@@ -19,10 +19,8 @@ namespace UnityEngine
             string last = path.Substring(path.LastIndexOf('/') + 1);
             if (prefab)
                 asset = PrefabView.Load(path, last);
-            else if (typeof(Texture).IsAssignableFrom(systemTypeInstance))
-                asset = new Texture2D(64, 64);
             else
-                asset = (Object)Activator.CreateInstance(systemTypeInstance, true);
+                asset = new Texture2D(64, 64);
             asset.name = last;
             loaded[key] = asset;
             return asset;

@@ -68,11 +68,7 @@ namespace UnityEngine
             set { localRotation = Quaternion.Euler(value); }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
         public void Rotate(Vector3 eulerAngles) { localRotation = localRotation * Quaternion.Euler(eulerAngles); }
 

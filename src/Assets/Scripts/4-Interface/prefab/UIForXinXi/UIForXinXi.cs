@@ -89,12 +89,6 @@ public class UIForXinXi : CLUIPanel1
             case 1:
                 OnFangShou();
                 break;
-            case 2:
-                OnFangWen();
-                break;
-            case 3:
-                OnJinGong();
-                break;
         }
     }
 
