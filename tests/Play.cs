@@ -34,12 +34,13 @@ public sealed class Play : IDisposable
         Screen = Player.Boot();
     }
 
-    // Writes a reply; the server reads it at the next request. server_port values point at this server.
+    // Writes a reply; the server reads it at the next request. server_port values and 127.0.0.1:8500 addresses point at this server.
     public void Reply(string path, string json)
     {
         string file = Path.Combine(replies, path + ".json");
         Directory.CreateDirectory(Path.GetDirectoryName(file));
-        File.WriteAllText(file, Regex.Replace(json, "(\"server_port\"\\s*:\\s*\"?)8500", "${1}" + Server.Port));
+        json = Regex.Replace(json, "(\"server_port\"\\s*:\\s*\"?)8500", "${1}" + Server.Port);
+        File.WriteAllText(file, json.Replace("127.0.0.1:8500/", "127.0.0.1:" + Server.Port + "/"));
     }
 
     // Runs a player command (click PATH, type PATH TEXT, tap NAME, key escape, wait SECONDS, screen) and keeps the screen.
