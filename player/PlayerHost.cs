@@ -60,6 +60,14 @@ public class PlayerHost
                     return "no object " + arg + "\n" + Screen();
                 Tap(target);
                 break;
+            case "drag":
+                string[] by = arg.Split(' ');
+                Drag(float.Parse(by[0], CultureInfo.InvariantCulture), float.Parse(by[1], CultureInfo.InvariantCulture));
+                break;
+            case "wheel":
+                EngineHost.SetAxis("Mouse ScrollWheel", float.Parse(arg, CultureInfo.InvariantCulture));
+                Frame();
+                break;
             case "key":
                 if (arg != "escape")
                     return "no key " + arg + "\n" + Screen();
@@ -73,7 +81,7 @@ public class PlayerHost
             case "quit":
                 return null;
             default:
-                return "commands: click PATH | type PATH TEXT | tap NAME | key escape | wait SECONDS | screen | quit\n" + Screen();
+                return "commands: click PATH | type PATH TEXT | tap NAME | drag DX DY | wheel AMOUNT | key escape | wait SECONDS | screen | quit\n" + Screen();
         }
         Settle();
         return Screen();
@@ -132,6 +140,19 @@ public class PlayerHost
         EngineHost.RaycastTarget = null;
     }
 
+    // A finger drawn across the ground from the middle of the screen, DX and DY pixels, in two moves.
+    void Drag(float dx, float dy)
+    {
+        EngineHost.RaycastTarget = EngineHost.AllObjects.FirstOrDefault(go => go.layer == LayerMask.NameToLayer("Ground"));
+        Vector3 middle = new Vector3(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2, 0);
+        foreach ((float part, bool down) in new[] { (0f, true), (0.5f, true), (1f, false) })
+        {
+            EngineHost.SetMouse(middle + new Vector3(dx * part, dy * part, 0), down);
+            Frame();
+        }
+        EngineHost.RaycastTarget = null;
+    }
+
     // GetComponents, not GetComponent: on editor-made objects GetComponent would add what is missing.
     // PATH#N takes the Nth of several shown with the same path, as the screen numbers them.
     T Find<T>(string path) where T : Component
@@ -175,6 +196,8 @@ public class PlayerHost
     {
         StringBuilder sb = new StringBuilder();
         sb.AppendLine("== " + Application.loadedLevelName + " ==");
+        if (Camera.main != null)
+            sb.AppendLine("view    " + Camera.main.transform.position.ToString());
         List<string> toasts = new List<string>();
         Dictionary<string, int> seen = new Dictionary<string, int>();
         foreach (GameObject go in Visible())

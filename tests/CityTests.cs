@@ -241,19 +241,12 @@ public class CityTests
         using Play play = StartTests.EnterCity();
         Transform lookPoint = GameObject.Find("CameraLookPoint").transform;
         Vector3 start = lookPoint.position;
-        EngineHost.RaycastTarget = GameObject.Find("WorldForMyCountry/Plane");
-        foreach ((float x, bool down) in new[] { (480f, true), (380f, true), (280f, false) })
-        {
-            EngineHost.SetMouse(new Vector3(x, 320, 0), down);
-            play.Player.Frame();
-        }
-        EngineHost.RaycastTarget = null;
+        play.Do("drag -200 0");
         Assert.Equal(start.x + 200f * 10f / 640f, lookPoint.position.x, 3);
         Assert.Equal(start.y, lookPoint.position.y, 3);
 
         float z = Camera.main.transform.position.z;
-        EngineHost.SetAxis("Mouse ScrollWheel", 0.5f);
-        play.Player.Frame();
+        play.Do("wheel 0.5");
         Assert.Equal(z + 0.5f, Camera.main.transform.position.z, 3);
         Assert.Empty(EngineHost.Exceptions);
     }
