@@ -74,11 +74,11 @@ public class UIForZhuangBeiChongZhu : CLUIPanel
 	void SetUI(string curName,string curPic,int curPower,int quality,string nextName,string nextPic,int nextPower,int nextquality,int needCoin,int needGold,int RP)
 	{
 		this.GetSprite<SpriteText>("curMing").Text = curName;
-		this.GetSprite<CLUILabel>("curMing").NormalColor = Zhuangbeiming_ChangeColor(quality);
+		this.GetSprite<CLUILabel>("curMing").NormalColor = UIForZhuangBeiQiangHua.Zhuangbeiming_ChangeColor(quality);
 		this.GetSprite<SpriteText>("curZhanLi").Text = "战斗力："+curPower.ToString();
 		GUIUtils.SetButtonTexture(this.GetSprite<UIButton>("curTu"),curPic);
 		this.GetSprite<SpriteText>("nextMing").Text = nextName;
-		this.GetSprite<CLUILabel>("nextMing").NormalColor = Zhuangbeiming_ChangeColor(nextquality);
+		this.GetSprite<CLUILabel>("nextMing").NormalColor = UIForZhuangBeiQiangHua.Zhuangbeiming_ChangeColor(nextquality);
 		this.GetSprite<SpriteText>("nextZhanLi").Text = "战斗力："+nextPower.ToString();
 		GUIUtils.SetButtonTexture(this.GetSprite<UIButton>("nextTu"),nextPic);
 		this.GetSprite<SpriteText>("tongbi").Text = "消耗铜币："+needCoin.ToString();
@@ -94,23 +94,5 @@ public class UIForZhuangBeiChongZhu : CLUIPanel
 	{
 		AudioManager_SoundEffect._audioManager_SoundEffect.OnPlay("Button_click");
 		gamelogic.SendMsg(new GeneralView.QualityUp(this,((UIForZhuangBeiQiangHua)uiParent)._changedequip.equipId));
-	}
-	CLUILabel.Enum_NormalColor Zhuangbeiming_ChangeColor( int _quality)
-	{
-		switch(_quality)
-		{
-		case 2:
-			return CLUILabel.Enum_NormalColor.Green;
-		case 3:
-			return CLUILabel.Enum_NormalColor.Lan;
-		case 4:
-			return CLUILabel.Enum_NormalColor.Zi;
-		case 5:
-			return CLUILabel.Enum_NormalColor.Cheng;
-		case 6:
-			return CLUILabel.Enum_NormalColor.Hong;
-		default:
-			return CLUILabel.Enum_NormalColor.baise;
-		}
 	}
 }

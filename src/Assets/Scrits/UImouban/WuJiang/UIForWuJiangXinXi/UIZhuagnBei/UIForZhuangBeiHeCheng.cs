@@ -47,12 +47,12 @@ public class UIForZhuangBeiHeCheng : CLUIPanel
 	public void SetHeCheng(GeneralView.MergeClick netAnalysis)
 	{
 		this.GetSprite<SpriteText>("curMing").Text = netAnalysis.curEquipName;
-		this.GetSprite<CLUILabel>("curMing").NormalColor = Zhuangbeiming_ChangeColor(netAnalysis.curEquipQuality);
+		this.GetSprite<CLUILabel>("curMing").NormalColor = UIForZhuangBeiQiangHua.Zhuangbeiming_ChangeColor(netAnalysis.curEquipQuality);
 		this.GetSprite<SpriteText>("curMiaoShu").Text = netAnalysis.curEquipDescr;
 		this.GetSprite<SpriteText>("curZhanLi").Text = "战斗力："+netAnalysis.curEquipPower.ToString();
 		GUIUtils.SetButtonTexture(this.GetSprite<UIButton>("curTu"),netAnalysis.curEquipPic);
 		this.GetSprite<SpriteText>("nextMing").Text = netAnalysis.nextEquipName;
-		this.GetSprite<CLUILabel>("nextMing").NormalColor = Zhuangbeiming_ChangeColor(netAnalysis.nextEquipQuality);
+		this.GetSprite<CLUILabel>("nextMing").NormalColor = UIForZhuangBeiQiangHua.Zhuangbeiming_ChangeColor(netAnalysis.nextEquipQuality);
 		this.GetSprite<SpriteText>("nextMiaoShu").Text = netAnalysis.nextEquipDescr;
 		this.GetSprite<SpriteText>("nextZhanLi").Text = "战斗力："+netAnalysis.nextEquipPower.ToString();
 		GUIUtils.SetButtonTexture(this.GetSprite<UIButton>("nextTu"),netAnalysis.nextEquipPic);
@@ -110,23 +110,5 @@ public class UIForZhuangBeiHeCheng : CLUIPanel
 	{
 		gamelogic.SendMsg(new GeneralView.MergeUpGold(this,((UIForZhuangBeiQiangHua)uiParent)._changedequip.equipId));
 		Destroy(this.GetSprite<UIForConfirm>("confirm").gameObject);
-	}
-	CLUILabel.Enum_NormalColor Zhuangbeiming_ChangeColor( int _quality)
-	{
-		switch(_quality)
-		{
-		case 2:
-			return CLUILabel.Enum_NormalColor.Green;
-		case 3:
-			return CLUILabel.Enum_NormalColor.Lan;
-		case 4:
-			return CLUILabel.Enum_NormalColor.Zi;
-		case 5:
-			return CLUILabel.Enum_NormalColor.Cheng;
-		case 6:
-			return CLUILabel.Enum_NormalColor.Hong;
-		default:
-			return CLUILabel.Enum_NormalColor.baise;
-		}
 	}
 }
