@@ -7,4 +7,9 @@ public class CameraDisContral : MonoBehaviour
     {
         transform.localPosition -= new Vector3(0, 0, deltaDis);
     }
+
+    void SetDeltaDis(int deltaDis)
+    {
+        SetDeltaDis((float)deltaDis);
+    }
 }
