@@ -60,7 +60,7 @@ public class UIForHeChengChengGong : CLUIGroup
 	{
 		Destroy(uiParent.uiParent.gameObject);
 	}
-	CLUILabel.Enum_NormalColor Zhuangbeiming_ChangeColor( int _quality)
+	public static CLUILabel.Enum_NormalColor Zhuangbeiming_ChangeColor( int _quality)
 	{
 		switch(_quality)
 		{

@@ -74,11 +74,11 @@ public class UIForZhuangBeiChongZhu : CLUIPanel
 	void SetUI(string curName,string curPic,int curPower,int quality,string nextName,string nextPic,int nextPower,int nextquality,int needCoin,int needGold,int RP)
 	{
 		this.GetSprite<SpriteText>("curMing").Text = curName;
-		this.GetSprite<CLUILabel>("curMing").NormalColor = UIForZhuangBeiQiangHua.Zhuangbeiming_ChangeColor(quality);
+		this.GetSprite<CLUILabel>("curMing").NormalColor = UIForHeChengChengGong.Zhuangbeiming_ChangeColor(quality);
 		this.GetSprite<SpriteText>("curZhanLi").Text = "战斗力："+curPower.ToString();
 		GUIUtils.SetButtonTexture(this.GetSprite<UIButton>("curTu"),curPic);
 		this.GetSprite<SpriteText>("nextMing").Text = nextName;
-		this.GetSprite<CLUILabel>("nextMing").NormalColor = UIForZhuangBeiQiangHua.Zhuangbeiming_ChangeColor(nextquality);
+		this.GetSprite<CLUILabel>("nextMing").NormalColor = UIForHeChengChengGong.Zhuangbeiming_ChangeColor(nextquality);
 		this.GetSprite<SpriteText>("nextZhanLi").Text = "战斗力："+nextPower.ToString();
 		GUIUtils.SetButtonTexture(this.GetSprite<UIButton>("nextTu"),nextPic);
 		this.GetSprite<SpriteText>("tongbi").Text = "消耗铜币："+needCoin.ToString();

@@ -47,12 +47,12 @@ public class UIForZhuangBeiHeCheng : CLUIPanel
 	public void SetHeCheng(GeneralView.MergeClick netAnalysis)
 	{
 		this.GetSprite<SpriteText>("curMing").Text = netAnalysis.curEquipName;
-		this.GetSprite<CLUILabel>("curMing").NormalColor = UIForZhuangBeiQiangHua.Zhuangbeiming_ChangeColor(netAnalysis.curEquipQuality);
+		this.GetSprite<CLUILabel>("curMing").NormalColor = UIForHeChengChengGong.Zhuangbeiming_ChangeColor(netAnalysis.curEquipQuality);
 		this.GetSprite<SpriteText>("curMiaoShu").Text = netAnalysis.curEquipDescr;
 		this.GetSprite<SpriteText>("curZhanLi").Text = "战斗力："+netAnalysis.curEquipPower.ToString();
 		GUIUtils.SetButtonTexture(this.GetSprite<UIButton>("curTu"),netAnalysis.curEquipPic);
 		this.GetSprite<SpriteText>("nextMing").Text = netAnalysis.nextEquipName;
-		this.GetSprite<CLUILabel>("nextMing").NormalColor = UIForZhuangBeiQiangHua.Zhuangbeiming_ChangeColor(netAnalysis.nextEquipQuality);
+		this.GetSprite<CLUILabel>("nextMing").NormalColor = UIForHeChengChengGong.Zhuangbeiming_ChangeColor(netAnalysis.nextEquipQuality);
 		this.GetSprite<SpriteText>("nextMiaoShu").Text = netAnalysis.nextEquipDescr;
 		this.GetSprite<SpriteText>("nextZhanLi").Text = "战斗力："+netAnalysis.nextEquipPower.ToString();
 		GUIUtils.SetButtonTexture(this.GetSprite<UIButton>("nextTu"),netAnalysis.nextEquipPic);

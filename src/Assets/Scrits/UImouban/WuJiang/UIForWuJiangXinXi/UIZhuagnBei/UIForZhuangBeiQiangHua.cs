@@ -172,22 +172,4 @@ public class UIForZhuangBeiQiangHua : CLUIPanel
 		AudioManager_SoundEffect._audioManager_SoundEffect.OnPlay("Button_click");
 		gamelogic.SendMsg(new GeneralView.QualityClick(this,_changedequip.equipId));
 	}
-	public static CLUILabel.Enum_NormalColor Zhuangbeiming_ChangeColor( int _quality)
-	{
-		switch(_quality)
-		{
-		case 2:
-			return CLUILabel.Enum_NormalColor.Green;
-		case 3:
-			return CLUILabel.Enum_NormalColor.Lan;
-		case 4:
-			return CLUILabel.Enum_NormalColor.Zi;
-		case 5:
-			return CLUILabel.Enum_NormalColor.Cheng;
-		case 6:
-			return CLUILabel.Enum_NormalColor.Hong;
-		default:
-			return CLUILabel.Enum_NormalColor.baise;
-		}
-	}
 }
