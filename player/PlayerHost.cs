@@ -17,10 +17,17 @@ public class PlayerHost
 
     int reported;
 
-    public PlayerHost(string loginUrl)
+    // The login setting points the login server and the game server at this machine; prefsFile keeps the PlayerPrefs
+    // between starts (null: in memory only).
+    public PlayerHost(string loginUrl, string prefsFile = null)
     {
         if (loginUrl != null)
+        {
             NetDataAnalysisBase.commonurl = loginUrl;
+            GamePlayer.Instance.serverIP = new Uri(loginUrl).Host;
+            GamePlayer.Instance.serverPort = new Uri(loginUrl).Port.ToString();
+        }
+        EngineHost.KeepPlayerPrefsIn(prefsFile);
         EngineHost.SceneBuilder = new SceneBuilder().Build;
     }
 

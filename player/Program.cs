@@ -12,7 +12,10 @@ public static class Program
                 login = args[i + 1];
         }
         Console.OutputEncoding = System.Text.Encoding.UTF8;
-        PlayerHost host = new PlayerHost(login);
+        // Where the phone keeps what the game saved (account, settings, the guide's place); deleting it starts as a new phone.
+        string prefs = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify),
+            "sanguo", "prefs.json");
+        PlayerHost host = new PlayerHost(login, prefs);
         Console.Write(host.Boot());
         string line;
         while ((line = Console.ReadLine()) != null)

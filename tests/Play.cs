@@ -16,7 +16,12 @@ public sealed class Play : IDisposable
     public string Screen;
 
     // Each reply: (path under replies without .json, e.g. "sanguo/start360", JSON text).
-    public Play(params (string path, string json)[] own)
+    public Play(params (string path, string json)[] own) : this(null, own)
+    {
+    }
+
+    // prefsFile: the phone's PlayerPrefs kept in that file, as the player keeps them between starts.
+    public Play(string prefsFile, params (string path, string json)[] own)
     {
         replies = Directory.CreateTempSubdirectory("sanguo-replies").FullName;
         Server = new GameServer(replies);
@@ -30,7 +35,7 @@ public sealed class Play : IDisposable
         NetMessage.ResetInstance();
         typeof(GamePlayer).GetField("_gameplayer", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         NetDataAnalysisBase.urlbase = "http://" + GamePlayer.Instance.serverIP + ":" + GamePlayer.Instance.serverPort;
-        Player = new PlayerHost(Server.Url);
+        Player = new PlayerHost(Server.Url, prefsFile);
         Screen = Player.Boot();
     }
 

@@ -152,6 +152,39 @@ public class StartTests
     }
 
     [Fact]
+    public void AReturningPlayerStartsWithTheSavedAccountAndSettings()
+    {
+        string prefs = System.IO.Path.Combine(System.IO.Directory.CreateTempSubdirectory("sanguo-prefs").FullName, "prefs.json");
+        using (Play first = new Play(prefs))
+        {
+            first.Do("click dengluzhanghao_Btn");
+            first.Do("type zhanghao caocao01");
+            first.Do("type mima secret88");
+            first.Do("click queren");
+            first.Do("click kaishiyouxi");
+            first.Do("click shezhi");
+            first.Do("click YinYueItem/kai");
+            first.Do("click UIForSheZhi/queding");
+        }
+        using Play play = new Play(prefs);
+        Assert.Empty(play.Sent("/common/login/selectNewServer"));
+        Assert.Equal(new[] { "username=caocao01&password=secret88&platid=7" }, play.Sent("/common/login/checkUser"));
+        Assert.Equal("您好!曹孟德", play.Label("user_Label"));
+        Assert.Equal("2区 赤壁", play.Label("fuwuqi_Label"));
+        play.Do("click kaishiyouxi");
+        Assert.Contains("== MyCountry ==", play.Screen);
+        Assert.False(UnityEngine.GameObject.Find("AudioManager_Music/main_interface_music").GetComponent<UnityEngine.AudioSource>().isPlaying);
+        play.Do("click shezhi");
+        Assert.True(play.Shows("YinYueItem/guan"));
+
+        // Logging in again after a lost connection reaches the game server through the login setting.
+        System.IO.File.Delete(System.IO.Path.Combine(play.RepliesDir, "sanguo/order/addOrder.json"));
+        play.Do("wait 5");
+        play.Do("click UIForChongXinLianJie/queding");
+        Assert.Equal(2, play.Sent("/sanguo/userlogin").Length);
+    }
+
+    [Fact]
     public void AFailedStartShowsTheLoginFailure()
     {
         using Play play = EnterCity(("sanguo/start360", "{\"flag\":0}"));

@@ -102,15 +102,14 @@ public class GameServer : IDisposable
         foreach (string pair in body.Split('&'))
             if (pair.StartsWith("cmd="))
                 cmd = pair.Substring(4);
-        string relative = path.Trim('/');
-        string file = cmd != null
-            ? Path.Combine(repliesDir, relative, cmd + ".json")
-            : Path.Combine(repliesDir, relative + ".json");
-        // One command answering several message classes by a field (subClick by subKind): <cmd>.<field>=<value>.json first.
+        string name = cmd != null ? Path.Combine(repliesDir, path.Trim('/'), cmd) : Path.Combine(repliesDir, path.Trim('/'));
+        string file = name + ".json";
+        // One command answering several message classes by a field (subClick by subKind), or one path several accounts
+        // (checkUser by username): <cmd>.<field>=<value>.json (<path>.<field>=<value>.json) first.
         foreach (string pair in body.Split('&'))
-            if (cmd != null && !pair.StartsWith("cmd=") && File.Exists(Path.Combine(repliesDir, relative, cmd + "." + pair + ".json")))
+            if (!pair.StartsWith("cmd=") && File.Exists(name + "." + pair + ".json"))
             {
-                file = Path.Combine(repliesDir, relative, cmd + "." + pair + ".json");
+                file = name + "." + pair + ".json";
                 break;
             }
         bool found = File.Exists(file);

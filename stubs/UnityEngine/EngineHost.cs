@@ -5,7 +5,10 @@
 //                     Objects made inside it get Awake once it returns, as when Unity loads a scene.
 //   RunFrame()        one frame: pending Start, FixedUpdate steps, Update, Invoke timers, coroutines, LateUpdate,
 //                     end-of-frame destroys and level loads; then the clock advances 1/30 s and the frame's input is cleared.
-//   Reset()           destroys everything (kept roots too) and clears PlayerPrefs, level name, time, input and loaded assets.
+//   Reset()           destroys everything (kept roots too) and clears PlayerPrefs (kept in memory only again), level name,
+//                     time, input and loaded assets.
+//   KeepPlayerPrefsIn(file)  PlayerPrefs are what the file holds and are written to it on each change, as a phone keeps
+//                     them from one start to the next; null keeps them in memory only.
 //   ResourcesPath     folder holding the <path>.prefab views; default <app folder>/Resources.
 //   MarkEditorMade(go)  go and its current subtree stand for editor-made objects (DESIGN.md): transform.Find makes missing
 //                     children, GetComponent adds the clear choice, public string/array/List fields start empty.
@@ -37,7 +40,7 @@ namespace UnityEngine
         {
             Runtime.Reset();
             Resources.UnloadUnusedAssets();
-            PlayerPrefs.DeleteAll();
+            PlayerPrefs.KeepIn(null);
             Application.loadedLevelName = "";
             Application.quitRequested = false;
             Time.Reset();
@@ -45,6 +48,8 @@ namespace UnityEngine
             RaycastTarget = null;
             Exceptions.Clear();
         }
+
+        public static void KeepPlayerPrefsIn(string file) { PlayerPrefs.KeepIn(file); }
 
         public static void MarkEditorMade(GameObject go)
         {
