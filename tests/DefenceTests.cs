@@ -193,6 +193,26 @@ public class DefenceTests
         play.NothingThrown();
     }
 
+    // Upgrades already running when the city loads (status 1): gold finishes each at the reply's level, and no finish follows.
+    [Fact]
+    public void UpgradesRunningAtTheStartAreSpedUpByOneLevel()
+    {
+        (string path, string json) start = Shipped("sanguo/start360", ("wallCdTime", "600"), ("arrowtowerCdTime", "600"));
+        using Play play = Open("CityWall", (start.path, start.json.Replace("\"level\": 5, \"cd_time\": 0, \"status\": 0", "\"level\": 5, \"cd_time\": 0, \"status\": 1")),
+            Shipped("sanguo/wall/main", ("status", "1"), ("remainTime", "600")), Shipped("sanguo/arrowtower/main", ("status", "1"), ("remainTime", "600")));
+        play.Do("click UIForChengQiang/jiasu");
+        play.Do("click queding");
+        play.Do("tap ArrowTower");
+        play.Do("click UIForJianTa/jiasu");
+        play.Do("click queding");
+        play.Do("wait 2");
+
+        Assert.Equal("LV.6", play.Label("3DLabelCamera/ChengQiang"));
+        Assert.Equal("LV.6", play.Label("3DLabelCamera/JianTa1"));
+        Assert.DoesNotContain("cmd=raiseCountTimeComplete", play.Sent("/sanguo/wall").Concat(play.Sent("/sanguo/arrowtower")));
+        play.NothingThrown();
+    }
+
     [Fact]
     public void AStrategyIsRaisedAfterConfirmingItsPriceAndTheListRefreshesWhenItFinishes()
     {

@@ -217,7 +217,9 @@ public class SocialTests
         play.Do("click gonggao");
         play.Do("click gengxinhui");
         Assert.EndsWith("... 请点击详细", ((SpriteText)GameObject.Find("TeshuText/neirong").GetComponent<CLUILabel>()).Text);
+        Assert.False(play.Shows("UIForGongGao/fanhui_xiangxi"));
         play.Do("click xiangxixinxi");
+        Assert.True(play.Shows("UIForGongGao/fanhui_xiangxi"));
         Assert.Equal("版本更新说明", play.Label("xiangxi_Title_Label"));
         Assert.StartsWith("1. 新增军团战玩法", GameObject.Find("list_xiangxi/xiangxi_Content_Label/Label").GetComponent<CLUILabel>().Text);
         play.NothingThrown();

@@ -206,6 +206,31 @@ public class VisitTests
         play.NothingThrown();
     }
 
+    // 关云长 (20001), visited from the friends list, is held by 曹孟德 (10002).
+    [Fact]
+    public void RescuingAFriendsOccupiedCityFreesItsGovernment()
+    {
+        using Play play = StartTests.EnterCity();
+        play.Do("click haoyou");
+        play.Do("click UIForFriend_Haoyouka_Group/button#2");
+        play.Do("click fangwen");
+        play.Do("tap Goverment");
+
+        Assert.Equal("是否要解救关云长的领地", play.Label("UIForOtherGov/drs_Label"));
+        play.Do("click jiejiu");
+        play.Do("click chuzheng");
+
+        Assert.Equal("cmd=friendRescue&friend_id=20001&userEnemy_id=10002&protect_gene=1001", play.Sent("/sanguo/friend").Last());
+        Assert.Contains("== Battle ==", play.Screen);
+        play.Do("wait 60");
+
+        Assert.Contains("== OtherCountry ==", play.Screen);
+        Assert.Equal("伤兵：90", play.Label("UIForFightRes/shangbing_Label"));
+        Assert.Equal(0, GamePlayer.Instance.other.government_Protect_status);
+        Assert.False(play.Shows("3DLabelCamera/wujiang/zhanlingrenname"));
+        play.NothingThrown();
+    }
+
     [Fact]
     public void TheTaxOfACityIOccupyIsCollectedWhenDue()
     {

@@ -18,6 +18,7 @@ public class UIForJiaSu : UIForConfirm {
 			GameObject.FindWithTag("UIMain").GetComponent<UIMainForMyCountry>().SetLabel();
 			GamePlayer.Instance.wall.cd_time = Time.realtimeSinceStartup;
 			GameObject.Find("UIForChengQiang").GetComponent<UIForChengQiang>().OnGuanBi();
+			GamePlayer.Instance.wall.status = netAnalysis.status;
 			GameObject.Find("CityWall").GetComponent<CityWall>().curWallState = GamePlayer.Instance.wall.status;
 			GamePlayer.Instance.wall.level = netAnalysis.curWallLevel; //升级后的城墙等级
 			GameObject.Find("CityWall").GetComponent<CityWall>().curLVWallState = 0;

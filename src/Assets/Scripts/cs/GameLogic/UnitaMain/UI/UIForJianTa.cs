@@ -274,6 +274,7 @@ public class UIForJianTaJiaSu : UIForConfirm{
 			ShengJiDongHuaManager.Instance.RemoveShengJiDongHua(GameObject.Find("ArrowTower").GetComponent<ArrowTower>().shengjidonghua1);
 			ShengJiDongHuaManager.Instance.RemoveShengJiDongHua(GameObject.Find("ArrowTower").GetComponent<ArrowTower>().shengjidonghua2);
 			
+			GamePlayer.Instance.arrowtower.status = netAnalysis.status;
 			GameObject.Find("ArrowTower").GetComponent<ArrowTower>().curArrowTowerState = GamePlayer.Instance.arrowtower.status;
 			
 			GamePlayer.Instance.arrowtower.level = netAnalysis.curArrowtowerLevel;
