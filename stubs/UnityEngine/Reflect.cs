@@ -91,7 +91,9 @@ namespace UnityEngine
         {
             if (types == null)
             {
-                AppDomain.CurrentDomain.Load("Assembly-CSharp");
+                // The game's assembly and those it uses (EZ GUI), whether or not a script has touched them yet.
+                foreach (AssemblyName name in AppDomain.CurrentDomain.Load("Assembly-CSharp").GetReferencedAssemblies())
+                    AppDomain.CurrentDomain.Load(name);
                 types = new List<Type>();
                 foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
                 {
