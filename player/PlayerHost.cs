@@ -69,10 +69,16 @@ public class PlayerHost
                 break;
             case "drag":
                 string[] by = arg.Split(' ');
-                Drag(float.Parse(by[0], CultureInfo.InvariantCulture), float.Parse(by[1], CultureInfo.InvariantCulture));
+                if (by.Length < 2
+                    || !float.TryParse(by[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float dx)
+                    || !float.TryParse(by[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float dy))
+                    return "usage: drag DX DY\n" + Screen();
+                Drag(dx, dy);
                 break;
             case "wheel":
-                EngineHost.SetAxis("Mouse ScrollWheel", float.Parse(arg, CultureInfo.InvariantCulture));
+                if (!float.TryParse(arg, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float wheelAmount))
+                    return "usage: wheel AMOUNT\n" + Screen();
+                EngineHost.SetAxis("Mouse ScrollWheel", wheelAmount);
                 Frame();
                 break;
             case "key":
@@ -81,7 +87,9 @@ public class PlayerHost
                 EngineHost.PressKey(KeyCode.Escape);
                 break;
             case "wait":
-                Frames((int)(float.Parse(arg, CultureInfo.InvariantCulture) * FramesPerSecond));
+                if (!float.TryParse(arg, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float seconds))
+                    return "usage: wait SECONDS\n" + Screen();
+                Frames((int)(seconds * FramesPerSecond));
                 break;
             case "screen":
                 return Screen();

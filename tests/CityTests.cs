@@ -244,6 +244,7 @@ public class CityTests
         play.Do("drag -200 0");
         Assert.Equal(start.x + 200f * 10f / 640f, lookPoint.position.x, 3);
         Assert.Equal(start.y, lookPoint.position.y, 3);
+        Assert.StartsWith("usage: drag DX DY\n", play.Do("drag 5"));
 
         float z = Camera.main.transform.position.z;
         play.Do("wheel 0.5");
