@@ -72,6 +72,22 @@ public class StartTests
         Assert.Equal(new[] { "username=zhaoyun&password=123456" }, play.Sent("/sanguo/userlogin"));
     }
 
+    // On a phone that used its device account, a name the server refuses is told, not turned into the device's login.
+    [Fact]
+    public void ARefusedRegistrationSaysWhy()
+    {
+        using Play play = new Play(("common/login/register", "{\"flag\":0,\"reason\":\"用户名已存在\"}"));
+        UnityEngine.PlayerPrefs.SetString("username", UnityEngine.SystemInfo.deviceUniqueIdentifier);
+        play.Do("click dengluzhanghao_Btn");
+        play.Do("click zhucezhanghao_di");
+        play.Do("type zhanghao zhaoyun");
+        play.Do("type mima 123456");
+        play.Do("type querenmima 123456");
+        play.Do("click queren");
+        Assert.Contains("toast   \"用户名已存在\"", play.Screen);
+        Assert.Empty(play.Sent("/common/login/checkUser"));
+    }
+
     [Fact]
     public void LoggingIntoATypedAccountChecksIt()
     {

@@ -193,7 +193,7 @@ public class DengLuGroupForLogin : CLUIGroup
 
         else
         {
-            if (PlayerPrefs.GetString("username") == SystemInfo.deviceUniqueIdentifier)
+            if (strUser == SystemInfo.deviceUniqueIdentifier)
             {
                 gamelogic.SendMsg(new UserManager.CheckUser(this, SystemInfo.deviceUniqueIdentifier, SystemInfo.deviceUniqueIdentifier));
             }
