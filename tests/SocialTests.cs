@@ -47,14 +47,17 @@ public class SocialTests
         Assert.True(play.Shows("UIForFriend_tanchu_Group/fanhui"));
     }
 
-    // Opening the requests tab clears the HUD badge; accepting or refusing sends the sender and asks for the list again.
+    // Opening the requests tab (from the friends' second page) asks its first page and clears the HUD badge; accepting or refusing sends the sender and asks for the list again.
     [Fact]
     public void TheRequestsTabClearsTheBadgeAndAcceptsOrRefuses()
     {
         using Play play = StartTests.EnterCity();
         Assert.Equal(Vector3.one, Badge("UIMainForMyCountry/DownGroup/haoyou/tanhao"));
         play.Do("click haoyou");
+        play.Do("click jiantouyou");
+        Assert.Equal("2/2", play.Label("UIForFriend/yema_Label"));
         play.Do("click haoyouqingqiu_back");
+        Assert.Equal("cmd=friendReqView&page_no=1&page_size=4", play.Sent("/sanguo/friend")[^1]);
         Assert.Equal("您一共收到2条好友请求", play.Label("qingqiushu_Label"));
         Assert.Equal("夏侯元让", play.Label("UIForFriend_Qingqiu_Group/name_Label#2"));
         Assert.Equal(0, GamePlayer.Instance.users.friends);

@@ -110,6 +110,7 @@ public class UIForFriend : CLUIPanel1
         GetSprite<UIForFriend_haoyouka_List>("haoyouka_List").SetList(m_nHaoYou);
 
         SetKind(m_nHaoYou);
+        m_nPageNo = 1;
         GetSprite<UIButton>("shuaxin").transform.localScale = Vector3.one;
         GetSprite<UIButton>("yijian").transform.localScale = Vector3.zero;
         GetSprite<UIButton>("nullmoshengren").transform.localScale = Vector3.zero;
@@ -151,6 +152,7 @@ public class UIForFriend : CLUIPanel1
     {
         GetSprite<CLUIItem>("Item").ShowSprite("haoyouqingqiu", true);
         SetKind(m_nHaoyouqingqiu);
+        m_nPageNo = 1;
 
         GetSprite<UIButton>("yijian").transform.localScale = Vector3.zero;
         GetSprite<UIButton>("shuaxin").transform.localScale = Vector3.one;
