@@ -105,7 +105,7 @@ public class SocialTests
         Assert.Contains("cmd=friendFindView&searchKey=关云长", play.Sent("/sanguo/friend"));
     }
 
-    // Reading the unread mails lowers the unread count to zero and hides both badges; the system's mail cannot be answered.
+    // Reading the unread mails lowers the unread count to zero (a mail read again counts once) and hides both badges; the system's mail cannot be answered.
     [Fact]
     public void ReadingTheUnreadMailsClearsTheBadge()
     {
@@ -121,6 +121,9 @@ public class SocialTests
         Assert.Equal("兄长，曹军将至，请借精兵三千守新野。", play.Label("UIMailShow/contentLabel"));
         Assert.Equal(1, GamePlayer.Instance.count_NotRead);
         Assert.Equal(Vector3.one, Badge("UIMainForMyCountry/DownGroup/xinxi/tanhao"));
+        play.Do("click UIMailShow/fanhui");
+        play.Do("click chakan");
+        Assert.Equal(1, GamePlayer.Instance.count_NotRead);
         play.Do("click UIMailShow/fanhui");
         play.Do("click chakan#2");
         Assert.Contains("UIMailShow/huifu (disabled)", play.Screen);

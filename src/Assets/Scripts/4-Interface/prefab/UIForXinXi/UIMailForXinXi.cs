@@ -65,6 +65,7 @@ public class UIMailForXinXi :CLUIGroup
 	{
 		if(status_Mail == false)
 		{
+			status_Mail = true;
 			GamePlayer.Instance.count_NotRead--;
 			if (GamePlayer.Instance.count_NotRead == 0)
 			{
