@@ -40,6 +40,21 @@ namespace Encounter
             reason = _data.reason;
             lineRemind = _data.lineRemind;
             isUpLevel = _data.isUpLevel;
+            flag = _data.flag;
+            needGold = _data.needGold;
+            instId = _data.instId;
+            getUserExp = _data.getUserExp;
+            getGenExp = _data.getGenExp;
+            gold = _data.gold;
+            coin = _data.coin;
+            final = _data.final;
+            deadSol = _data.deadSol;
+            injuredSol = _data.injuredSol;
+            getOrder = _data.getOrder;
+            ownWin = _data.ownWin;
+            eneWin = _data.eneWin;
+            country_id = _data.country_id;
+            encouterType = _data.encouterType;
         }
 
         //战斗胜利，失败
