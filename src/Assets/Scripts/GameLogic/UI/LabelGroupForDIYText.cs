@@ -102,7 +102,9 @@ public class LabelGroupForDIYText : MonoBehaviour {
                 nextStartPost += t;
                 break;
             case textAnchor.Right:
-                nextStartPost -= t;
+                _label.transform.localPosition += t;
+                nextStartPost += t;
+                _ParentTrans.localPosition -= t;
                 break;
             default:
                 nextStartPost += t;
