@@ -108,7 +108,7 @@ public class UIForOtherGov_Group : CLUIPanel1
     void OnYuanBaoJiaShou()
     {
         gamelogic.SendMsg(new NetOther.slaveSpeedUpPress(this, GamePlayer.Instance.other.id));
-
+        m_nKind = 3;
         AudioManager_SoundEffect.Instance.OnPlay("Button_click");
     }
 
