@@ -32,9 +32,13 @@ public class NetTests
     }
 
     [Fact]
-    public void AnUnknownKeyIsRefused()
+    public void AnUnknownKeyIsSkippedWithItsValue()
     {
-        Assert.ThrowsAny<System.Exception>(() => Reply("{\"flag\":1,\"nosuchkey\":2}").ReadJsonValue(new UserManager.getServerList(null)));
+        UserManager.getServerList msg = new UserManager.getServerList(null);
+        Reply("{\"flag\":1,\"nosuchkey\":{\"a\":[1,{\"b\":2}]},\"serverList\":[{\"name\":\"一区\"}]}").ReadJsonValue(msg);
+
+        Assert.Equal(1, msg.flag);
+        Assert.Equal("一区", msg.serverList[0].name);
     }
 
     [Fact]

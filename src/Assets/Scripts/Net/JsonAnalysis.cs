@@ -59,8 +59,13 @@ public class JsonAnalysis
                 case JsonToken.PropertyName:
                     //反射得到object对象的属性名 递归赋值，解析数据给该属性初始化
                     PropertyInfo info = null;
-                    for (Type type = obj.GetType(); info == null; type = type.BaseType)
+                    for (Type type = obj.GetType(); info == null && type != null; type = type.BaseType)
                         info = type.GetProperty(jsonReader.Value.ToString(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                    if (info == null)
+                    {
+                        jsonReader.Skip();
+                        break;
+                    }
                     object objValue = GetValue(info.GetValue(obj, null));
                     //属性赋值
                     info.SetValue(obj, objValue, null);
@@ -115,7 +120,7 @@ public class JsonAnalysis
                 }
             }
             //数组结束
-            if (jsonReader.TokenType == JsonToken.EndArray)
+            if (jsonReader.TokenType == JsonToken.EndArray && value == null)
             {
                 reading = false;
             }
