@@ -231,6 +231,20 @@ public class SocialTests
         play.NothingThrown();
     }
 
+    // No special notices: the panel opens with nothing chosen. An update notice tall by its line breaks but under fifty characters is cut whole.
+    [Fact]
+    public void AnEmptySpecialListAndAShortTallUpdateNoticeOpen()
+    {
+        using Play play = StartTests.EnterCity(("sanguo/notice/subMain.kind=1", "{\"flag\":1,\"sys_notice\":[]}"),
+            ("sanguo/notice/subMain.kind=0", "{\"flag\":1,\"sys_notice\":[{\"id\":21,\"title\":\"更新\",\"content\":\"一\\n二\\n三\\n四\\n五\\n六\\n七\\n八\\n九\\n十\"}]}"));
+        play.Do("click gonggao");
+        Assert.Equal(new[] { "cmd=subMain&kind=1" }, play.Sent("/sanguo/notice"));
+        Assert.False(play.Shows("UIForGongGao/lingqu"));
+        play.Do("click gengxinhui");
+        Assert.Equal("一\n二\n三\n四\n五\n六\n七\n八\n九\n十... 请点击详细", ((SpriteText)GameObject.Find("TeshuText/neirong").GetComponent<CLUILabel>()).Text);
+        play.NothingThrown();
+    }
+
     // The helper tab needs no server: at level 35 twelve of the thirteen texts are unlocked and the last unlocked one is shown.
     [Fact]
     public void TheHelperTabUnlocksTextsByLevel()

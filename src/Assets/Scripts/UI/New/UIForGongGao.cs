@@ -124,12 +124,15 @@ public class UIListForGongGao : CLUIList
             GetSprite<UIListGroupForGongGao>("teshu" + i).CreateTeShu(netAnalysis.sys_notice[i]);
             PutGroupToList(GetSprite<UIListGroupForGongGao>("teshu" + i));
         }
-        if (netAnalysis.sys_notice[0].is_att == 1)
+        if (lengthTeshu > 0)
         {
-            uiParent.GetSprite<UIButton>("lingqu").transform.localScale = Vector3.one;
+            if (netAnalysis.sys_notice[0].is_att == 1)
+            {
+                uiParent.GetSprite<UIButton>("lingqu").transform.localScale = Vector3.one;
+            }
+            firstId_teshu = netAnalysis.sys_notice[0].id;
+            GetSprite<UIListGroupForGongGao>("teshu0").OnBtn();
         }
-        firstId_teshu = netAnalysis.sys_notice[0].id;
-        GetSprite<UIListGroupForGongGao>("teshu0").OnBtn();
         FillEmptyToList();
         scrollList.UpdateCamera();
       
@@ -148,12 +151,15 @@ public class UIListForGongGao : CLUIList
             GetSprite<UIListGroupForGongGao>("gengxin" + i).CreateGengXin(netAnalysis.sys_notice[i]);
             PutGroupToList(GetSprite<UIListGroupForGongGao>("gengxin" + i));
         }
-        if (netAnalysis.sys_notice[0].is_att == 1)
+        if (lengthGengxin > 0)
         {
-            uiParent.GetSprite<UIButton>("lingqu").transform.localScale = Vector3.one;
+            if (netAnalysis.sys_notice[0].is_att == 1)
+            {
+                uiParent.GetSprite<UIButton>("lingqu").transform.localScale = Vector3.one;
+            }
+            firstId_gengxin = netAnalysis.sys_notice[0].id;
+            GetSprite<UIListGroupForGongGao>("gengxin0").OnBtn();
         }
-        firstId_gengxin = netAnalysis.sys_notice[0].id;
-        GetSprite<UIListGroupForGongGao>("gengxin0").OnBtn();
         FillEmptyToList();
         scrollList.UpdateCamera();
        
@@ -332,7 +338,7 @@ public class UIListForGongGao : CLUIList
 						if(((UIForGongGao)uiParent).GetSprite<UITextGroupForGongGao>("TeshuText").transform.FindChild("neirong").GetComponent<CLUILabel>().TopLeft.y - ((UIForGongGao)uiParent).GetSprite<UITextGroupForGongGao>("TeshuText").transform.FindChild("neirong").GetComponent<CLUILabel>().BottomRight.y >150.0f)
 						{
 							((UIForGongGao)uiParent).GetSprite<UIButton>("xiangxixinxi").transform.localScale = Vector3.one;
-							((UIForGongGao)uiParent).GetSprite<UITextGroupForGongGao>("TeshuText").transform.FindChild("neirong").GetComponent<CLUILabel>().Text = InfroT.sys_notice[i].content.Substring(0, 50) + "... 请点击详细";
+							((UIForGongGao)uiParent).GetSprite<UITextGroupForGongGao>("TeshuText").transform.FindChild("neirong").GetComponent<CLUILabel>().Text = InfroT.sys_notice[i].content.Substring(0, Math.Min(50, InfroT.sys_notice[i].content.Length)) + "... 请点击详细";
                             ((UIForGongGao)uiParent).GetSprite<UIButton>("xiangxixinxi").scriptWithMethodToInvoke = this;
                             ((UIForGongGao)uiParent).GetSprite<UIButton>("xiangxixinxi").methodToInvoke = "Xiangxi";
 						}
@@ -374,7 +380,7 @@ public class UIListForGongGao : CLUIList
 						if(((UIForGongGao)uiParent).GetSprite<UITextGroupForGongGao>("TeshuText").transform.FindChild("neirong").GetComponent<CLUILabel>().TopLeft.y - ((UIForGongGao)uiParent).GetSprite<UITextGroupForGongGao>("TeshuText").transform.FindChild("neirong").GetComponent<CLUILabel>().BottomRight.y >150.0f)
 						{
 							((UIForGongGao)uiParent).GetSprite<UIButton>("xiangxixinxi").transform.localScale = Vector3.one;
-							((UIForGongGao)uiParent).GetSprite<UITextGroupForGongGao>("TeshuText").transform.FindChild("neirong").GetComponent<CLUILabel>().Text = InfroG.sys_notice[i].content.Substring(0, 50) + "... 请点击详细";
+							((UIForGongGao)uiParent).GetSprite<UITextGroupForGongGao>("TeshuText").transform.FindChild("neirong").GetComponent<CLUILabel>().Text = InfroG.sys_notice[i].content.Substring(0, Math.Min(50, InfroG.sys_notice[i].content.Length)) + "... 请点击详细";
                             ((UIForGongGao)uiParent).GetSprite<UIButton>("xiangxixinxi").scriptWithMethodToInvoke = this;
                             ((UIForGongGao)uiParent).GetSprite<UIButton>("xiangxixinxi").methodToInvoke = "Xiangxi";
 						}
