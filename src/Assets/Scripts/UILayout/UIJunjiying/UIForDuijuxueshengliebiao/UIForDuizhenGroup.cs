@@ -119,8 +119,8 @@ public class UIForDuizhenGroup : CLUIGroup
 	{
 		if(Infro.flag == 1)
 		{
-			GamePlayer.Instance.users.sol_num = Infro.get_sol_num;
-			GamePlayer.Instance.users.work_num = Infro.get_work_num;
+			GamePlayer.Instance.users.sol_num = Infro.user_curSol;
+			GamePlayer.Instance.users.work_num = Infro.user_curWork;
 			GMLog.CreatGMLog("恭喜您，获得了兵力"+Infro.get_sol_num.ToString()+"战功"+Infro.get_work_num.ToString(),CLUILabel.Enum_NormalColor.Huang,0.2f);
 			GameObject.FindWithTag("UIMain").GetComponent<UIMainForMyCountry>().SetLabel();
 			GetSprite<UIButton>("lingqu").SetControlState(UIButton.CONTROL_STATE.DISABLED);
