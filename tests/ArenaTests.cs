@@ -117,6 +117,21 @@ public class ArenaTests
         play.NothingThrown();
     }
 
+    // When the countdown to the next reward runs out, each panel says the reward can be taken.
+    [Theory]
+    [InlineData("qunyinghui", "hero", "UIForQunYingHui")]
+    [InlineData("zhengba", "group", "UIForJuntuan")]
+    [InlineData("jingjichang", "arena", "UIForJingJiChang")]
+    public void TheCountdownToTheNextRewardEndsInTheClaimText(string button, string path, string panel)
+    {
+        using Play play = Open(button, ("sanguo/" + path + "/main", File.ReadAllText(Path.Combine(GameServer.DefaultRepliesDir, "sanguo", path, "main.json"))
+            .Replace("\"isGet\": 0", "\"isGet\": 1").Replace("\"remainTime\": 0", "\"remainTime\": 2")));
+        Assert.Equal("领取奖励时间:", play.Label(panel + "/lingqushijian"));
+        play.Do("wait 3");
+        Assert.Equal("可以领取您的奖励啦!", play.Label(panel + "/lingqushijian"));
+        Assert.False(play.Shows(panel + "/lingqushijianLabel"));
+    }
+
     [Fact]
     public void WithNoAttemptsLeftOneIsBoughtForGold()
     {

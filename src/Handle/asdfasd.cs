@@ -68,6 +68,10 @@ public class UIForJuntuan : CLUIPanel1, IDianJiangTaiChangedListener
 	
 	void Update()
 	{
+		if(GO && GamePlayer.Instance.users.remainTimeMainJT - Time.realtimeSinceStartup <= 0)
+		{
+			GO = false;
+		}
 		if(GO)
 		{
 			GetSprite<SpriteText>("lingqushijian").Text = "领取奖励时间:";

@@ -71,6 +71,9 @@ public class UIForQunYingHui : CLUIPanel1
 	}
 
 	void Update(){
+		if (GO && GamePlayer.Instance.users.remainTimeMainQYH - Time.realtimeSinceStartup <= 0) {
+			GO = false;
+		}
 		if (GO) {
 			GetSprite<SpriteText>("lingqushijian").Text = "领取奖励时间:";
 			GetSprite<SpriteText>("lingqushijianLabel").transform.localScale = Vector3.one;
@@ -150,6 +153,7 @@ public class UIForQunYingHui : CLUIPanel1
 				GetSprite<UIButton>("lingqujiangli").SetControlState(UIButton.CONTROL_STATE.DISABLED);	
 			}
 			if (netAnalysis.isGet == 0) {
+				GO = false;
 				GetSprite<UIButton>("lingqujiangli").SetControlState(UIButton.CONTROL_STATE.NORMAL);
 			}
 			GetSprite<UIWujiangxinxi> ("WuJiangKa").Initialize ();

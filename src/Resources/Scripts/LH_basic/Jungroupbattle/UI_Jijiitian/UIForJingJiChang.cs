@@ -63,6 +63,10 @@ public class UIForJingJiChang : CLUIPanel1
 
     private void Update()
     {
+        if (GO && GamePlayer.Instance.users.remainTimeMainJJC - Time.realtimeSinceStartup <= 0)
+        {
+            GO = false;
+        }
         if (GO)
         {
             this.GetSprite<SpriteText>("lingqushijian").Text = "领取奖励时间:";
