@@ -111,8 +111,11 @@ public class GamePlayer
 		this.lastEncounter = new Encounter.Encounter();
 		this.users.username = PlayerPrefs.GetString("username", string.Empty);
 		this.users.password = PlayerPrefs.GetString("password", string.Empty);
-		this.users.username = SystemInfo.deviceUniqueIdentifier;
-		this.users.password = SystemInfo.deviceUniqueIdentifier;
+		if (string.IsNullOrEmpty(this.users.username))
+		{
+			this.users.username = SystemInfo.deviceUniqueIdentifier;
+			this.users.password = SystemInfo.deviceUniqueIdentifier;
+		}
 		this.headList = new List<GUIUtils.HeadAsyncClass>();
 		this.headLock = new object();
 		this.streamList = new List<GUIUtils.StreamAsyncClass>();
