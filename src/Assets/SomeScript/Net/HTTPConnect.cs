@@ -131,6 +131,7 @@ public class HTTPConnect
         catch (Exception ex)
         {
 			Debug.Log("ReadReqCallback Catch Exception:\n" + ex.ToString());
+			throw;
         }
     }
 
