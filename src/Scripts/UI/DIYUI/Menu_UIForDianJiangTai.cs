@@ -400,7 +400,7 @@ public class ZhenFaItemForDianJiangTai : CLUIItem
 
     public void ShowZhenFa(int _zhenfaID)
     {
-        switch ((_zhenfaID - 1) / 4)
+        switch (_zhenfaID)
         {
             case 1:
             case 2:
