@@ -6,6 +6,7 @@ public class Leadmonitor : MonoBehaviour{
     private UIForJiantouLeadGroup jiantou;
     private MonoBehaviour orgScript;
     private string orgMethod;
+    private UIButton flaggedButton;
     private int Step = -1;
     private const int m_nArrowUp = 2;
     private const int m_nArrowDown = 1;
@@ -56,10 +57,16 @@ public class Leadmonitor : MonoBehaviour{
                     UIButton uiButton = _go.GetComponent<UIButton>();
                     if (uiButton.scriptWithMethodToInvoke != this)
                     {
+                        if (flaggedButton != null)
+                        {
+                            flaggedButton.scriptWithMethodToInvoke = orgScript;
+                            flaggedButton.methodToInvoke = orgMethod;
+                        }
                         orgScript = uiButton.scriptWithMethodToInvoke;
                         orgMethod = uiButton.methodToInvoke;
                         uiButton.scriptWithMethodToInvoke = this;
                         uiButton.methodToInvoke = "OnFlagArr";
+                        flaggedButton = uiButton;
                     }
                 }
                 return i;
