@@ -395,7 +395,7 @@ namespace Encounter
                 }
                 while (i < str.Length)
                 {
-                    defObjList.Add(str[i++]);
+                    _defObjList.Add(str[i++]);
                     defActionList.Add(str[i]);
                     if (str[i++].Equals("SK"))
                     {
