@@ -97,7 +97,7 @@ public class GUIUtils
 				{
 			        wc0.Headers.Add("User-Agent", "application/x-www-form-urlencoded");
 					wc0.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(HandleWcDownloadFileCompleted);
-				    wc0.DownloadFileAsync(new System.Uri(httpPath),  picPath,new HeadAsyncClass(Btn_Head, picPath));
+				    wc0.DownloadFileAsync(new System.Uri(httpPath),  picPath + ".tmp",new HeadAsyncClass(Btn_Head, picPath));
 				}
 				finally
 				{
@@ -148,7 +148,25 @@ public class GUIUtils
 	//异步保存图片到文件中
 	static void HandleWcDownloadFileCompleted(object sender,  System.ComponentModel.AsyncCompletedEventArgs e)
 	{
-		GamePlayer.Instance.AddHeadClass(e.UserState as HeadAsyncClass);
+		HeadAsyncClass head = e.UserState as HeadAsyncClass;
+		string tmpPath = head.picPath + ".tmp";
+		try
+		{
+			if(e.Error != null || e.Cancelled)
+			{
+				File.Delete(tmpPath);
+				return;
+			}
+			if(!File.Exists(head.picPath))
+				File.Move(tmpPath, head.picPath);
+			else
+				File.Delete(tmpPath);
+		}
+		catch(System.Exception)
+		{
+			return;
+		}
+		GamePlayer.Instance.AddHeadClass(head);
 	}
 	
 	
@@ -165,7 +183,7 @@ public class GUIUtils
 			if(!File.Exists(picPath)) 
 			{
 				//创建图片
-				File.Create(picPath).Close();
+				File.Create(picPath + ".tmp").Close();
 				return 0;
 			}
 			return 1;
