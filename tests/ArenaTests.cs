@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Arena (JingJiChang), QunYingHui and the legion war (JunTuan), reached from JunJiYingBuild → UIForJunJiYing (battles.md J12–J19).
+// Arena (JingJiChang), QunYingHui and the legion war (JunTuan), reached from JunJiYingBuild → UIForJunJiYing.
 public class ArenaTests
 {
     // The shipped city with the player at another level (the first "level" in start360 is the player's).

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Bag, shop, the VIP privilege text lists and the DIY rich text (generals.md J14-J16).
+// Bag, shop, the VIP privilege text lists and the DIY rich text.
 public class BagShopTests
 {
     static string Shipped(params string[] path)

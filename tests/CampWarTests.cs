@@ -2,7 +2,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-// The camp war (ZhenYingZhan) and exploring (Tanxian), reached from JunJiYingBuild → UIForJunJiYing (battles.md J20–J28).
+// The camp war (ZhenYingZhan) and exploring (Tanxian), reached from JunJiYingBuild → UIForJunJiYing.
 public class CampWarTests
 {
     static string Shipped(string path)

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Campaign, elite instances, the Battle scene and replays (battles.md J1-J11).
+// Campaign, elite instances, the Battle scene and replays.
 public class CampaignTests
 {
     // Into the city, the campaign list, the first instance's map.

@@ -4,7 +4,7 @@ using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
-// The city (core.md J9, J10, J13, J14, J15, J17): every panel opens from a building or the HUD, resources bought with gold,
+// The city: every panel opens from a building or the HUD, resources bought with gold,
 // settings, the gift-pack list, moving the view.
 public class CityTests
 {

@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// The drill ground, the city wall, the arrow tower and the strategies (buildings.md "Drill ground", "City wall / Arrow tower", "Strategy").
+// The drill ground, the city wall, the arrow tower and the strategies.
 public class DefenceTests
 {
     // A shipped reply with some values changed, e.g. ("sanguo/wall/main", ("status", "2")).

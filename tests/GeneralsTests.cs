@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using Xunit;
 
-// Generals (generals.md J1-J5, J11-J13): the panel's three tabs, a general's detail and biography, dismissal,
+// Generals: the panel's three tabs, a general's detail and biography, dismissal,
 // withdrawing a garrison, formations, star-up, picking a general for another screen, and stamina.
 public class GeneralsTests
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// The government (官府): its panel, upgrade and finish, speed-ups with gold, tax, garrison, scouting and resisting (buildings.md "Government").
+// The government (官府): its panel, upgrade and finish, speed-ups with gold, tax, garrison, scouting and resisting.
 public class GovernmentTests
 {
     static string Shipped(string path)

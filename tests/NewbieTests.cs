@@ -4,7 +4,7 @@ using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
-// The newbie tutorial (NewbieLead scene) and the guide arrows (Leadmonitor), core.md J7, J8.
+// The newbie tutorial (NewbieLead scene) and the guide arrows (Leadmonitor).
 public class NewbieTests
 {
     // A player whose Start says newr_index 0, at tutorial step NewbieStep (0 from the start, 1 after the scripted fight).

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Hotel recruiting, DianJiangTai, prison and treasure cave (buildings.md "Hotel", "DianJiangTai", "Prison", "Treasure cave").
+// Hotel recruiting, DianJiangTai, prison and treasure cave.
 public class RecruitTests
 {
     static Play Open(string building, params (string path, string json)[] own)

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // Farm (Cropland), folk houses (FolkHouse), hospital and barracks (Camp): status, upgrade and its finish,
-// gold speed-ups, production and harvest (buildings.md "Resource buildings").
+// gold speed-ups, production and harvest.
 public class ResourceBuildingTests
 {
     // What a real server answers to a finish request sent before the upgrade's time is up.

@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Skills and equipment of a general (generals.md J6-J10): learning from a book, upgrading and opening slots, the learning log,
+// Skills and equipment of a general: learning from a book, upgrading and opening slots, the learning log,
 // the equipment tab, and one item's strengthen / merge / recast panels.
 public class SkillEquipTests
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Friends, mail, the messages panel and the announcements (social.md J1-J5).
+// Friends, mail, the messages panel and the announcements.
 public class SocialTests
 {
     static Vector3 Badge(string path)

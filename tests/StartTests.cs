@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// The start (core.md J1-J6, J9, J11, J12, J16): from the Logo into the city on the game server stand-in.
+// The start: from the Logo into the city on the game server stand-in.
 public class StartTests
 {
     // First run: the device-id account is registered, the server found, and the actor greeted; then into the city.

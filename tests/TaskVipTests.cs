@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Daily tasks, daily activity, VIP, payment, gift packs, the login reward, player info and officer rank (social.md J6-J15).
+// Daily tasks, daily activity, VIP, payment, gift packs, the login reward, player info and officer rank.
 public class TaskVipTests
 {
     static string City(string from, string to)

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Visiting another player's city (buildings.md "Visiting another player's city", social.md J2 and J16): the OtherCountry scene.
+// Visiting another player's city: the OtherCountry scene.
 public class VisitTests
 {
     static string Shipped(string path)
