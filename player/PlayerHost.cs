@@ -70,13 +70,13 @@ public class PlayerHost
             case "drag":
                 string[] by = arg.Split(' ');
                 if (by.Length < 2
-                    || !float.TryParse(by[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float dx)
-                    || !float.TryParse(by[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float dy))
+                    || !float.TryParse(by[0], CultureInfo.InvariantCulture, out float dx)
+                    || !float.TryParse(by[1], CultureInfo.InvariantCulture, out float dy))
                     return "usage: drag DX DY\n" + Screen();
                 Drag(dx, dy);
                 break;
             case "wheel":
-                if (!float.TryParse(arg, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float wheelAmount))
+                if (!float.TryParse(arg, CultureInfo.InvariantCulture, out float wheelAmount))
                     return "usage: wheel AMOUNT\n" + Screen();
                 EngineHost.SetAxis("Mouse ScrollWheel", wheelAmount);
                 Frame();
@@ -87,7 +87,7 @@ public class PlayerHost
                 EngineHost.PressKey(KeyCode.Escape);
                 break;
             case "wait":
-                if (!float.TryParse(arg, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float seconds))
+                if (!float.TryParse(arg, CultureInfo.InvariantCulture, out float seconds))
                     return "usage: wait SECONDS\n" + Screen();
                 Frames((int)(seconds * FramesPerSecond));
                 break;
