@@ -244,6 +244,8 @@ public class CityTests
         play.Do("drag -200 0");
         Assert.Equal(start.x + 200f * 10f / 640f, lookPoint.position.x, 3);
         Assert.Equal(start.y, lookPoint.position.y, 3);
+        play.Do("drag -2000 0");
+        Assert.Equal(5f, lookPoint.position.x, 3);
         Assert.StartsWith("usage: drag DX DY\n", play.Do("drag 5"));
 
         float z = Camera.main.transform.position.z;

@@ -47,20 +47,20 @@ public class CameraLookPointContral : MonoBehaviour
         transform.localPosition = startPoint;
     }
 
-    void PointUpdate()
+    void Update()
     {
         //左右偏移
-        if (Mathf.Abs(localPosition.x) > maxHeight)
+        if (Mathf.Abs(localPosition.x) > maxWeight)
         {
-            float temp = localPosition.x / Mathf.Abs(localPosition.x) * maxHeight;
+            float temp = localPosition.x / Mathf.Abs(localPosition.x) * maxWeight;
             localPosition = new Vector3(temp, localPosition.y, localPosition .z);
             rigidbody.velocity = new Vector3(0, 0, rigidbody.velocity.z);
         }
 
         //上下偏移
-        if (Mathf.Abs(localPosition.z) > maxWeight)
+        if (Mathf.Abs(localPosition.z) > maxHeight)
         {
-            float temp = localPosition.z / Mathf.Abs(localPosition.z) * maxWeight;
+            float temp = localPosition.z / Mathf.Abs(localPosition.z) * maxHeight;
             localPosition = new Vector3(localPosition.x, localPosition.y, temp);
             rigidbody.velocity = new Vector3(rigidbody.velocity.x, 0, 0);
         }

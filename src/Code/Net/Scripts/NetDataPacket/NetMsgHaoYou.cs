@@ -281,7 +281,7 @@ namespace NetHaoYou
             {
                 return new string[]{
                 "cmd=friendVisit",
-                "friend_id=" + recvScript.friendID,
+                "friend_id=" + (recvScript != null ? recvScript.friendID : recvScript1.friendID),
                 };
             }
         }
